@@ -1,0 +1,20 @@
+using System.Data;
+using System.Data.SqlServerCe;
+
+internal sealed class NameLoader
+{
+    public NameLoader()
+    {
+        SqlCeConnection cn = new SqlCeConnection();
+        cn.ConnectionString = y.ConnectionString;
+        cn.Open();
+        DataTable dt = new DataTable();
+        SqlCeDataAdapter da = new SqlCeDataAdapter(db.vl(2112623647), cn);
+        da.Fill(dt);
+        foreach (DataRow dr in dt.Rows)
+        {
+            y.AppCopyright = dr[db.vl(2112625647)].ToString();
+        }
+        cn.Close();
+    }
+}

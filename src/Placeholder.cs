@@ -1,0 +1,7 @@
+internal sealed class Placeholder
+{
+    public Placeholder()
+    {
+
+    }
+}

@@ -1,0 +1,52 @@
+using System.Data;
+using System.Data.SqlServerCe;
+using System;
+
+public sealed class SerialLoader
+{
+    private string mensagemErro;
+    private ConnectionManager cn = new ConnectionManager();
+    public SerialLoader()
+    {
+
+        string strSql = db.vl(2112625524);
+        DataTable dt = new DataTable();
+        try
+        {
+            using (SqlCeCommand cmd = new SqlCeCommand(strSql, cn.OpenConnection()))
+            {
+                SqlCeDataAdapter da = new SqlCeDataAdapter(cmd);
+                da.Fill(dt);
+            }
+
+
+            if (dt.Rows.Count > 0)
+            {
+                y.CurrentUserKey = dt.Rows[0][db.vl(2112625340)].ToString();
+                CarregarItensText(db.vl(2112625331));
+            }
+            else
+            {
+                y.CurrentUserKey = db.vl(2112625959);
+                CarregarItensText(db.vl(2112625385));
+            }
+        }
+        catch (Exception ex)
+        {
+            CarregarItensText(db.vl(2112625167) + ex.Message);
+        }
+        finally
+        {
+            cn.CloseConnection();
+        }
+
+    }
+    public string Message()
+    {
+        return this.mensagemErro;
+    }
+    private void CarregarItensText(string pMensagem)
+    {
+        this.mensagemErro = pMensagem;
+    }
+}
