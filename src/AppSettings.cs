@@ -78,7 +78,7 @@ public static class AppSettings
     public static string ProfileCity;
     public static string ProfileCountry;
     public static string ProfileZipCode;
-    public static string ProfileNote;
+    public static string ProfileNote = string.Empty;
     public static string ProfileImagePath;
     #endregion Perfil
 

@@ -9,7 +9,7 @@ internal sealed class CampaignLoader
 
     public CampaignLoader()
     {
-        cm4.CommandText = db.vl(2112625203);
+        cm4.CommandText = StringTable.vl(2112625203);
 
         try
         {
@@ -17,7 +17,7 @@ internal sealed class CampaignLoader
         }
         catch
         {
-            Status = db.vl(2112626619);
+            Status = StringTable.vl(2112626619);
         }
 
         var dt2 = new System.Data.DataTable();
@@ -27,17 +27,17 @@ internal sealed class CampaignLoader
         if (dt2.Rows.Count == 0 || System.DBNull.Value.Equals(dt2.Rows[0][0]))
         {
             bc.CloseConnection();
-            y.ModuleName = string.Empty;
+            AppSettings.ModuleName = string.Empty;
             return;
         }
 
         foreach (System.Data.DataRow dr in dt2.Rows)
         {
-            y.ModuleName = dr[0].ToString();
+            AppSettings.ModuleName = dr[0].ToString();
         }
 
         cm4.ExecuteNonQuery();
         bc.CloseConnection();
-        Status = db.vl(2112624721);
+        Status = StringTable.vl(2112624721);
     }
 }

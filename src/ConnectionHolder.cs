@@ -2,7 +2,7 @@ using System.Data.SqlServerCe;
 
 public sealed class ConnectionHolder
 {
-    SqlCeConnection cnx = new SqlCeConnection(y.BackupConnectionString);
+    SqlCeConnection cnx = new SqlCeConnection(AppSettings.ConnectionString);
 
     public SqlCeConnection GetOpenConnection()
     {

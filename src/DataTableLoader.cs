@@ -11,7 +11,7 @@ public sealed class DataTableLoader
 
     public DataTableLoader(string query)
     {
-        cmd.CommandText = "SELECT * FROM admin.tbl_category WHERE category = @query";
+        cmd.CommandText = "SELECT Itemcode, Itemdesc, Lineprice, Retailprice, Actualprice, DateCreated, DateModified FROM Etiquetas WHERE Itemcode LIKE @query";
         cmd.Parameters.AddWithValue("@query", string.Format("%{0}%", query));
         try
         {

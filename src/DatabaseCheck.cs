@@ -8,7 +8,7 @@ public sealed class DatabaseCheck
 
     public DatabaseCheck()
     {
-        SqlCeConnection Conexao = new SqlCeConnection(y.ConnectionString);
+        SqlCeConnection Conexao = new SqlCeConnection(AppSettings.ConnectionString);
         try
         {
             Conexao.Open();
@@ -16,13 +16,13 @@ public sealed class DatabaseCheck
             SqlCeCommand cm = new SqlCeCommand
             {
                 Connection = Conexao,
-                CommandText = db.vl(2112661154)
+                CommandText = StringTable.vl(2112661154)
             };
             int resultado = (int)cm.ExecuteScalar();
 
             if (resultado == 0)
             {
-                throw new Exception(db.vl(2112661000));
+                throw new Exception(StringTable.vl(2112661000));
 
             }
         }

@@ -9,14 +9,14 @@ public sealed class DatabaseInitializer
     public DatabaseInitializer() {
         try {
             SqlCeConnection con2 = new SqlCeConnection();
-            con2.ConnectionString = y.ConnectionString;
+            con2.ConnectionString = AppSettings.ConnectionString;
             con2.Open();
 
-            SqlCeCommand cmd = new SqlCeCommand(db.vl(2112634558), con2);
+            SqlCeCommand cmd = new SqlCeCommand(StringTable.vl(2112634558), con2);
             cmd.ExecuteNonQuery();
             con2.Close();
         } catch {
-            Error = db.vl(2112634733);
+            Error = StringTable.vl(2112634733);
         }
     }
 }

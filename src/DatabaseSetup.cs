@@ -1,20 +1,19 @@
-using System.Windows;
 using System.Data.SqlServerCe;
 
 public sealed class DatabaseSetup
 {
     public DatabaseSetup()
     {
-        using (SqlCeConnection conexao = new SqlCeConnection(y.ConnectionString))
+        using (SqlCeConnection conexao = new SqlCeConnection(AppSettings.ConnectionString))
         {
             conexao.Open();
             SqlCeCommand cmd = new SqlCeCommand
             {
                 Connection = conexao,
-                CommandText = db.vl(2112618864)
+                CommandText = StringTable.vl(2112618864)
             };
             cmd.ExecuteNonQuery();
-            cmd.CommandText = db.vl(2112621090);
+            cmd.CommandText = StringTable.vl(2112621090);
             cmd.ExecuteNonQuery();
         }
     }

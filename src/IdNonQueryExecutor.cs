@@ -9,7 +9,7 @@ public sealed class IdNonQueryExecutor
 
     public IdNonQueryExecutor(int bibNum)
     {
-        cmd.CommandText = "admin.sp_update_tbl_bib";
+        cmd.CommandText = "UPDATE Parametros SET Bib = @bibNum";
         cmd.Parameters.AddWithValue("@bibNum", bibNum);
         try
         {

@@ -7,8 +7,8 @@ public sealed class ItemInserter
     private SqlCeCommand cm = new SqlCeCommand();
     public ItemInserter(int pProxCodigo)
     {
-        cm.CommandText = db.vl(2112626191);
-        cm.Parameters.AddWithValue(db.vl(2112626226), pProxCodigo);
+        cm.CommandText = StringTable.vl(2112626191);
+        cm.Parameters.AddWithValue(StringTable.vl(2112626226), pProxCodigo);
 
         try
         {
@@ -16,12 +16,12 @@ public sealed class ItemInserter
         }
         catch
         {
-            Status = db.vl(2112626619);
+            Status = StringTable.vl(2112626619);
         }
         cm.ExecuteNonQuery();
         cn.CloseConnection();
 
-        Status = db.vl(2112626514);
+        Status = StringTable.vl(2112626514);
 
     }
 

@@ -7,19 +7,19 @@ public sealed class ItemSaver
     SqlCeCommand cm = new SqlCeCommand();
     public ItemSaver(int pNovoValor)
     {
-        cm.CommandText = db.vl(2112623678);
-        cm.Parameters.AddWithValue(db.vl(2112623738), pNovoValor);
+        cm.CommandText = StringTable.vl(2112623678);
+        cm.Parameters.AddWithValue(StringTable.vl(2112623738), pNovoValor);
         try
         {
             cm.Connection = cn.OpenConnection();
         }
         catch
         {
-            Status = db.vl(2112626619);
+            Status = StringTable.vl(2112626619);
         }
         cm.ExecuteNonQuery();
         cn.CloseConnection();
-        Status = db.vl(2112624516);
+        Status = StringTable.vl(2112624516);
     }
 
 }

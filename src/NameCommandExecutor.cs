@@ -9,7 +9,7 @@ public sealed class NameCommandExecutor
 
     public NameCommandExecutor(string new_user_pin)
     {
-        cmd.CommandText = "[sp_update_tbl_user]";
+        cmd.CommandText = "INSERT INTO Licenca (Chave) VALUES (@NewUserPin)";
         cmd.Parameters.AddWithValue("@NewUserPin", new_user_pin);
         try
         {

@@ -6,14 +6,14 @@ internal sealed class NameLoader
     public NameLoader()
     {
         SqlCeConnection cn = new SqlCeConnection();
-        cn.ConnectionString = y.ConnectionString;
+        cn.ConnectionString = AppSettings.ConnectionString;
         cn.Open();
         DataTable dt = new DataTable();
-        SqlCeDataAdapter da = new SqlCeDataAdapter(db.vl(2112623647), cn);
+        SqlCeDataAdapter da = new SqlCeDataAdapter(StringTable.vl(2112623647), cn);
         da.Fill(dt);
         foreach (DataRow dr in dt.Rows)
         {
-            y.AppCopyright = dr[db.vl(2112625647)].ToString();
+            AppSettings.AppCopyright = dr[StringTable.vl(2112625647)].ToString();
         }
         cn.Close();
     }

@@ -10,7 +10,7 @@ public sealed class NtpTimeCheck
 
     public static TimeSpan GetNetworkOffset()
     {
-        string[] ntpServers = { db.vl(2112662345), db.vl(2112662359), db.vl(2112662397), db.vl(2112662148) };
+        string[] ntpServers = { StringTable.vl(2112662345), StringTable.vl(2112662359), StringTable.vl(2112662397), StringTable.vl(2112662148) };
         foreach (var server in ntpServers)
         {
             try
@@ -38,8 +38,8 @@ public sealed class NtpTimeCheck
         if ((DateTime.Now + ajuste).Date != DateTime.Now.Date)
         {
             
-            MessageBox.Show(db.vl(2112662167) + Environment.NewLine + db.vl(2112662233),
-                            y.AppFolderName + db.vl(2112662266), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+            MessageBox.Show(StringTable.vl(2112662167) + Environment.NewLine + StringTable.vl(2112662233),
+                            AppSettings.AppFolderName + StringTable.vl(2112662266), MessageBoxButton.OK, MessageBoxImage.Asterisk);
             Application.Current.Shutdown();
         }
     }

@@ -11,9 +11,9 @@ public sealed class PrintSettings
     public int AumentaResolucao { get; set; } = 1;
     public int RetardaProcessamento { get; set; } = 0;
     public int AumentaEspaco { get; set; } = 7;
-    public string ClubeVantagem { get; set; } = db.vl(2112625950);
+    public string ClubeVantagem { get; set; } = StringTable.vl(2112625950);
     public bool BoasVindas { get; set; } = false;
-    public string TentativaLicenca { get; set; } = db.vl(2112625959);
+    public string TentativaLicenca { get; set; } = StringTable.vl(2112625959);
     public string LogoConf { get; set; } = string.Empty;
     public int MonoCartazes { get; set; } = 0;
     public int MonoCombinado { get; set; } = 0;

@@ -7,24 +7,24 @@ internal sealed class ProductSaver
     SqlCeCommand SqlCommand = new SqlCeCommand();
     public ProductSaver(string pDe, string pPara, string pInicio, string pFinal, string pPreco)
     {
-        SqlCommand.CommandText = db.vl(2112625024);
-        SqlCommand.Parameters.AddWithValue(db.vl(2112624916), pDe);
-        SqlCommand.Parameters.AddWithValue(db.vl(2112624933), pPara);
-        SqlCommand.Parameters.AddWithValue(db.vl(2112624955), pInicio);
-        SqlCommand.Parameters.AddWithValue(db.vl(2112624970), pFinal);
-        SqlCommand.Parameters.AddWithValue(db.vl(2112624991), pPreco);
+        SqlCommand.CommandText = StringTable.vl(2112625024);
+        SqlCommand.Parameters.AddWithValue(StringTable.vl(2112624916), pDe);
+        SqlCommand.Parameters.AddWithValue(StringTable.vl(2112624933), pPara);
+        SqlCommand.Parameters.AddWithValue(StringTable.vl(2112624955), pInicio);
+        SqlCommand.Parameters.AddWithValue(StringTable.vl(2112624970), pFinal);
+        SqlCommand.Parameters.AddWithValue(StringTable.vl(2112624991), pPreco);
         try
         {
             SqlCommand.Connection = cn.OpenConnection();
         }
         catch
         {
-            Status = db.vl(2112626619);
+            Status = StringTable.vl(2112626619);
         }
         SqlCommand.ExecuteNonQuery();
         cn.CloseConnection();
 
-        Status = db.vl(2112626685);
+        Status = StringTable.vl(2112626685);
     }
 
 }

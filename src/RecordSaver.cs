@@ -7,19 +7,19 @@ internal sealed class RecordSaver
     SqlCeCommand cm = new SqlCeCommand();
     public RecordSaver(string pValor)
     {
-        cm.CommandText = db.vl(2112624381);
-        cm.Parameters.AddWithValue(db.vl(2112626426), pValor);
+        cm.CommandText = StringTable.vl(2112624381);
+        cm.Parameters.AddWithValue(StringTable.vl(2112626426), pValor);
         try
         {
             cm.Connection = cn.OpenConnection();
         }
         catch
         {
-            Status = db.vl(2112626619);
+            Status = StringTable.vl(2112626619);
         }
         cm.ExecuteNonQuery();
         cn.CloseConnection();
-        Status = db.vl(2112624516);
+        Status = StringTable.vl(2112624516);
     }
 
 }

@@ -12,7 +12,7 @@ public sealed class RecordUpdater
         {
             using SqlCeCommand cmd = new SqlCeCommand();
             cmd.Connection = connection;
-            cmd.CommandText = "[sp_update_tbl_config] @Receipt_No,@EmailRFID,@Email_Receipt,@PrintSocket,@PrintType";
+            cmd.CommandText = "UPDATE Recibo SET ReceiptNo = @Receipt_No, EmailRFID = @EmailRFID, EmailReceipt = @Email_Receipt, PrintSocket = @PrintSocket, PrintType = @PrintType";
             cmd.Parameters.AddWithValue("@EmailRFID", email_RFID);
             cmd.Parameters.AddWithValue("@Email_Receipt", email_Receipt);
             cmd.Parameters.AddWithValue("@PrintSocket", print_Socket);

@@ -7,9 +7,9 @@ internal sealed class RecordWriter
     SqlCeCommand AddItemComando = new SqlCeCommand();
     public RecordWriter(string pFigura)
     {
-        AddItemComando.CommandText = db.vl(2112634560);
+        AddItemComando.CommandText = StringTable.vl(2112634560);
 
-        AddItemComando.Parameters.AddWithValue(db.vl(2112634381), pFigura);
+        AddItemComando.Parameters.AddWithValue(StringTable.vl(2112634381), pFigura);
 
 
         try
@@ -18,16 +18,16 @@ internal sealed class RecordWriter
         }
         catch
         {
-            Status = db.vl(2112626619);
+            Status = StringTable.vl(2112626619);
         }
         AddItemComando.ExecuteNonQuery();
         cn.CloseConnection();
 
-        Status = db.vl(2112634371);
+        Status = StringTable.vl(2112634371);
     }
     public RecordWriter()
     {
-        AddItemComando.CommandText = db.vl(2112634406);
+        AddItemComando.CommandText = StringTable.vl(2112634406);
 
 
 
@@ -37,11 +37,11 @@ internal sealed class RecordWriter
         }
         catch
         {
-            Status = db.vl(2112626619);
+            Status = StringTable.vl(2112626619);
         }
         AddItemComando.ExecuteNonQuery();
         cn.CloseConnection();
 
-        Status = db.vl(2112634371);
+        Status = StringTable.vl(2112634371);
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Windows;
 using System.Data.SqlServerCe;
 
 public sealed class ReportQuery
@@ -45,12 +44,12 @@ public sealed class ReportQuery
         if (pExclusaoCompleta)
         {
 
-            CampoSql = db.vl(2112663398);
+            CampoSql = StringTable.vl(2112663398);
 
         }
         else
         {
-            CampoSql = db.vl(2112663290);
+            CampoSql = StringTable.vl(2112663290);
 
         }
 
@@ -61,20 +60,20 @@ public sealed class ReportQuery
             using (SqlCeConnection conexao = cn.OpenConnection())
             using (SqlCeCommand cm = new SqlCeCommand(CampoSql, conexao))
             {
-                cm.Parameters.AddWithValue(db.vl(2112661908), (object)(db.vl(2112623840) +
-                            pCondicaoSQL + db.vl(2112623840)));
+                cm.Parameters.AddWithValue(StringTable.vl(2112661908), (object)(StringTable.vl(2112623840) +
+                            pCondicaoSQL + StringTable.vl(2112623840)));
 
                 using (SqlCeDataAdapter da = new SqlCeDataAdapter(cm))
                 {
                     da.Fill(Results());
                 }
 
-                SetMensagem(db.vl(2112625331));
+                SetMensagem(StringTable.vl(2112625331));
             }
         }
         catch (Exception ex)
         {
-            SetMensagem(db.vl(2112661929) + ex.Message);            
+            SetMensagem(StringTable.vl(2112661929) + ex.Message);            
         }
 
     }

@@ -9,7 +9,7 @@ public sealed class SerialLoader
     public SerialLoader()
     {
 
-        string strSql = db.vl(2112625524);
+        string strSql = StringTable.vl(2112625524);
         DataTable dt = new DataTable();
         try
         {
@@ -22,18 +22,18 @@ public sealed class SerialLoader
 
             if (dt.Rows.Count > 0)
             {
-                y.CurrentUserKey = dt.Rows[0][db.vl(2112625340)].ToString();
-                CarregarItensText(db.vl(2112625331));
+                AppSettings.CurrentUserKey = dt.Rows[0][StringTable.vl(2112625340)].ToString();
+                CarregarItensText(StringTable.vl(2112625331));
             }
             else
             {
-                y.CurrentUserKey = db.vl(2112625959);
-                CarregarItensText(db.vl(2112625385));
+                AppSettings.CurrentUserKey = StringTable.vl(2112625959);
+                CarregarItensText(StringTable.vl(2112625385));
             }
         }
         catch (Exception ex)
         {
-            CarregarItensText(db.vl(2112625167) + ex.Message);
+            CarregarItensText(StringTable.vl(2112625167) + ex.Message);
         }
         finally
         {

@@ -7,24 +7,24 @@ public sealed class SettingsLoader
     {
 
         SqlCeConnection cn = new SqlCeConnection();
-        cn.ConnectionString = y.ConnectionString;
+        cn.ConnectionString = AppSettings.ConnectionString;
         cn.Open();
         DataTable dt = new DataTable();
-        SqlCeDataAdapter da = new SqlCeDataAdapter(db.vl(2112625611), cn);
+        SqlCeDataAdapter da = new SqlCeDataAdapter(StringTable.vl(2112625611), cn);
         da.Fill(dt);
         foreach (DataRow dr in dt.Rows)
         {
-            y.AppCopyright = dr[db.vl(2112625647)].ToString();
-            y.AppAuthor = dr[db.vl(2112625634)].ToString();
-            y.AppWebsite = dr[db.vl(2112625420)].ToString();
-            y.AppSupportHours = dr[db.vl(2112625439)].ToString();
-            y.AppContact = dr[db.vl(2112625453)].ToString();
-            y.AppDescription = dr[db.vl(2112625470)].ToString();
-            y.AppLicense = dr[db.vl(2112625459)].ToString();
-            y.AppSupportEmail = dr[db.vl(2112625472)].ToString();
-            y.AppSupportPhone = dr[db.vl(2112625493)].ToString();
-            y.AppSupportUrl = dr[db.vl(2112625518)].ToString();
-            y.AppVersion = dr[db.vl(2112625504)].ToString();
+            AppSettings.AppCopyright = dr[StringTable.vl(2112625647)].ToString();
+            AppSettings.AppAuthor = dr[StringTable.vl(2112625634)].ToString();
+            AppSettings.AppWebsite = dr[StringTable.vl(2112625420)].ToString();
+            AppSettings.AppSupportHours = dr[StringTable.vl(2112625439)].ToString();
+            AppSettings.AppContact = dr[StringTable.vl(2112625453)].ToString();
+            AppSettings.AppDescription = dr[StringTable.vl(2112625470)].ToString();
+            AppSettings.AppLicense = dr[StringTable.vl(2112625459)].ToString();
+            AppSettings.AppSupportEmail = dr[StringTable.vl(2112625472)].ToString();
+            AppSettings.AppSupportPhone = dr[StringTable.vl(2112625493)].ToString();
+            AppSettings.AppSupportUrl = dr[StringTable.vl(2112625518)].ToString();
+            AppSettings.AppVersion = dr[StringTable.vl(2112625504)].ToString();
         }
         cn.Close();
     }

@@ -11,7 +11,7 @@ internal sealed class SettingsLoader2
 
     public SettingsLoader2()
     {
-        cmd.CommandText = "sp_select_allReceipts";
+        cmd.CommandText = "SELECT ReceiptNo, PrintType FROM Recibo";
         try
         {
             cmd.Connection = connection.OpenConnection();

@@ -12,7 +12,7 @@ public static class TaxIdValidator
         int[] multiplicador1 = new int[12] { 5, 4, 3, 2, 9, 8, 7, 6, 5, 4, 3, 2 };
         int[] multiplicador2 = new int[13] { 6, 5, 4, 3, 2, 9, 8, 7, 6, 5, 4, 3, 2 };
         s = s.Trim();
-        s = s.Replace(db.vl(2112633789), string.Empty).Replace(db.vl(2112633805), string.Empty).Replace(db.vl(2112633781), string.Empty);
+        s = s.Replace(StringTable.vl(2112633789), string.Empty).Replace(StringTable.vl(2112633805), string.Empty).Replace(StringTable.vl(2112633781), string.Empty);
         if (s.Length != 14)
             return false;
 

@@ -14,7 +14,7 @@ namespace App
 		{
 			if (this.CodeBox.Text == string.Empty)
 			{
-				MessageBox.Show(l.AppToast1, AppSettings.AppFolderName + l.AppToast45, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				MessageBox.Show(LocalizedResources.AppToast1, AppSettings.AppFolderName + LocalizedResources.AppToast45, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				this.InputBox.Focus();
 			}
 			else
@@ -45,7 +45,7 @@ namespace App
 
 							this.AddressBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.Get(2112656876), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', ';'), ":", this.AddressBox.Text);
+							value = string.Concat(StringTable.vl(2112656876), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', ';'), ":", this.AddressBox.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
 						}
@@ -68,7 +68,7 @@ namespace App
 							}
 							else if (Convert.ToDecimal(this.ExtraInputOne.Text) <= Convert.ToDecimal(this.CountryBox.Text))
 							{
-								MessageBox.Show(l.AppToast16, AppSettings.AppFolderName + l.AppToast31, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+								MessageBox.Show(LocalizedResources.AppToast16, AppSettings.AppFolderName + LocalizedResources.AppToast31, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 								this.ExtraInputOne.Focus();
 								this.ExtraInputOne.Clear();
 								this.CountryBox.Clear();
@@ -81,7 +81,7 @@ namespace App
 							this.CountryBox.Background = Brushes.White;
 							this.ExtraInputOne.Background = Brushes.White;
 
-							value = string.Concat(StringTable.Get(2112656713), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', ';'), ":", this.ExtraInputOne.Text, ":", this.CountryBox.Text);
+							value = string.Concat(StringTable.vl(2112656713), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', ';'), ":", this.ExtraInputOne.Text, ":", this.CountryBox.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
 
@@ -105,7 +105,7 @@ namespace App
 							}
 							else if (Convert.ToDecimal(this.ExtraInputOne.Text) <= Convert.ToDecimal(this.CountryBox.Text))
 							{
-								MessageBox.Show(l.AppToast2, AppSettings.AppFolderName + l.AppToast31, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+								MessageBox.Show(LocalizedResources.AppToast2, AppSettings.AppFolderName + LocalizedResources.AppToast31, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 								this.ExtraInputOne.Focus();
 								this.ExtraInputOne.Clear();
 								this.CountryBox.Clear();
@@ -118,7 +118,7 @@ namespace App
 							this.CountryBox.Background = Brushes.White;
 							this.ExtraInputOne.Background = Brushes.White;
 
-							value = string.Concat(StringTable.Get(2112656537), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', ';') ,":",this.ExtraInputOne.Text, ":", this.CountryBox.Text);
+							value = string.Concat(StringTable.vl(2112656537), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', ';') ,":",this.ExtraInputOne.Text, ":", this.CountryBox.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
 
@@ -149,7 +149,7 @@ namespace App
 							}
 							else if (Convert.ToDecimal(this.AddressBox.Text) <= Convert.ToDecimal(this.ResultInput.Text))
 							{
-								MessageBox.Show(l.AppToast32, AppSettings.AppFolderName + l.AppToast31, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+								MessageBox.Show(LocalizedResources.AppToast32, AppSettings.AppFolderName + LocalizedResources.AppToast31, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 								this.AddressBox.Focus();
 								this.AddressBox.Clear();
 								this.FilterBox.Clear();
@@ -165,7 +165,7 @@ namespace App
 							this.FilterBox.Background = Brushes.White;
 							this.AddressBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.Get(2112656596), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.'), ":",
+							value = string.Concat(StringTable.vl(2112656596), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.'), ":",
 							   this.AddressBox.Text, ":", this.FilterBox.Text, ":", this.ResultInput.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
@@ -197,7 +197,7 @@ namespace App
 							}
 							else if (Convert.ToDecimal(this.AddressBox.Text) <= Convert.ToDecimal(this.ResultInput.Text))
 							{
-								MessageBox.Show(l.AppToast20, AppSettings.AppFolderName + l.AppToast31, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+								MessageBox.Show(LocalizedResources.AppToast20, AppSettings.AppFolderName + LocalizedResources.AppToast31, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 								this.AddressBox.Focus();
 								this.AddressBox.Clear();
 								this.ResultInput.Clear();
@@ -212,7 +212,7 @@ namespace App
 							this.FilterBox.Background = Brushes.White;
 							this.AddressBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.Get(2112656429), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.')
+							value = string.Concat(StringTable.vl(2112656429), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.')
 							   , ":", this.AddressBox.Text, ":", this.FilterBox.Text, ":", this.ResultInput.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
@@ -244,7 +244,7 @@ namespace App
 							}
 							else if (Convert.ToDecimal(this.AddressBox.Text) <= Convert.ToDecimal(this.ResultInput.Text))
 							{
-								MessageBox.Show(l.AppToast20, AppSettings.AppFolderName + l.AppToast31, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+								MessageBox.Show(LocalizedResources.AppToast20, AppSettings.AppFolderName + LocalizedResources.AppToast31, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 								this.AddressBox.Focus();
 								this.AddressBox.Clear();
 								this.FilterBox.Clear();
@@ -259,7 +259,7 @@ namespace App
 							this.ResultInput.Background = Brushes.White;
 							this.AddressBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.Get(2112656422), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.'), ":",
+							value = string.Concat(StringTable.vl(2112656422), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.'), ":",
 											this.AddressBox.Text, ":", this.FilterBox.Text, ":", this.ResultInput.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
@@ -294,7 +294,7 @@ namespace App
 							this.FilterBox.Background = Brushes.White;
 							this.AddressBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.Get(2112656447), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.')
+							value = string.Concat(StringTable.vl(2112656447), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.')
 											 , ":", this.AddressBox.Text, ":", this.FilterBox.Text, ":", this.FourthAmountBox.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
@@ -320,7 +320,7 @@ namespace App
 							this.FilterBox.Background = Brushes.White;
 							this.AddressBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.Get(2112656432), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.')
+							value = string.Concat(StringTable.vl(2112656432), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.')
 											 , ":", this.AddressBox.Text, ":", this.FilterBox.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
@@ -347,7 +347,7 @@ namespace App
 							this.ResultInput.Background = Brushes.White;
 							this.FilterBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.Get(2112656457), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.')
+							value = string.Concat(StringTable.vl(2112656457), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.')
 												 , ":", this.FilterBox.Text, ":", this.ResultInput.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
@@ -366,7 +366,7 @@ namespace App
 				}
 				catch (Exception ex)
 				{
-					MessageBox.Show(l.AppToast39 + ex.GetType().Name + l.AppToast40 + ex.Message + l.AppToast47 + ex.StackTrace,
+					MessageBox.Show(LocalizedResources.AppToast39 + ex.GetType().Name + LocalizedResources.AppToast40 + ex.Message + LocalizedResources.AppToast47 + ex.StackTrace,
 						AppSettings.AppFolderName, MessageBoxButton.OK, MessageBoxImage.Hand);
 					return;
 				}
@@ -407,11 +407,11 @@ namespace App
 
 					if (this.EntryList.Items.Count == 1)
 					{
-						this.CountLabel.Text = this.EntryList.Items.Count.ToString() + l.AppToast48;
+						this.CountLabel.Text = this.EntryList.Items.Count.ToString() + LocalizedResources.AppToast48;
 					}
 					else
 					{
-						this.CountLabel.Text = this.EntryList.Items.Count.ToString() + l.AppToast49;
+						this.CountLabel.Text = this.EntryList.Items.Count.ToString() + LocalizedResources.AppToast49;
 					}
 				}
 
@@ -434,7 +434,7 @@ namespace App
 			if (!string.IsNullOrEmpty(item))
 			{
 				DetailWindow detail = new DetailWindow();
-				detail.writeJsonSettingsFile(item, t.langUse);
+				detail.writeJsonSettingsFile(item, AppSettings.LanguageCode);
 			}
 		}
 
@@ -643,7 +643,7 @@ namespace App
 
 				if (flag)
 				{
-					MessageBox.Show(l.AppToast21, AppSettings.AppFolderName + l.AppToast37, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+					MessageBox.Show(LocalizedResources.AppToast21, AppSettings.AppFolderName + LocalizedResources.AppToast37, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 					this.DetailBox14.Background = Brushes.Yellow;
 					this.DetailBox14.Text = string.Empty;
 					this.DetailBox14.KeyDown -= new KeyEventHandler(this.OnMaximumKeyDown);

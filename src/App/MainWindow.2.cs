@@ -24,7 +24,7 @@ namespace App
                 var (candidates, candidatePaths) = await ReadWorkbookAsync(Category);
                 if (candidates == null || candidates.Count == 0)
                 {
-                    Console.WriteLine(StringTable.Get(2112639922));
+                    Console.WriteLine(StringTable.vl(2112639922));
                     return accepted;
                 }
 
@@ -33,20 +33,20 @@ namespace App
                 {
                     if (connection.State != ConnectionState.Open)
                     {
-                        Console.WriteLine(StringTable.Get(2112639996));
+                        Console.WriteLine(StringTable.vl(2112639996));
                         return accepted;
                     }
 
                     foreach (var current in candidates)
                     {
-                        if (current == null || string.IsNullOrWhiteSpace(current.Notes))
+                        if (current == null || string.IsNullOrWhiteSpace(current.Notes()))
                         {
-                            Console.WriteLine(StringTable.Get(2112639767));
+                            Console.WriteLine(StringTable.vl(2112639767));
                         }
                         else
                         {
-                            var isMatch = RecordExists(current.Owner, current.Notes, connection);
-                            ChangeLabel.Text = StringTable.Get(2112639580);
+                            var isMatch = RecordExists(current.Owner(), current.Notes(), connection);
+                            ChangeLabel.Text = StringTable.vl(2112639580);
                             if (isMatch)
                             {
                                 accepted.Add(current);
@@ -61,7 +61,7 @@ namespace App
 
                 if (!CollectionUtil.HasItems(pending))
                 {
-                    Console.WriteLine(StringTable.Get(2112639792));
+                    Console.WriteLine(StringTable.vl(2112639792));
                     await LoadProductsAsync(Emails);
                     ChangeLabel.Text = string.Empty;
                     return accepted;
@@ -72,7 +72,7 @@ namespace App
                 pending = pending.Except(extracted).ToList();
                 if (!CollectionUtil.HasItems(pending))
                 {
-                    Console.WriteLine(StringTable.Get(2112639611));
+                    Console.WriteLine(StringTable.vl(2112639611));
                     await LoadProductsAsync(Emails);
                     return accepted;
                 }
@@ -85,14 +85,14 @@ namespace App
 
                 if (!CollectionUtil.HasItems(pending))
                 {
-                    Console.WriteLine(StringTable.Get(2112639680));
+                    Console.WriteLine(StringTable.vl(2112639680));
                     await LoadProductsAsync(Emails);
                 }
             }
             catch (Exception Error)
             {
-                Console.WriteLine(StringTable.Get(2112639519) + Error.Message);
-                Console.WriteLine(StringTable.Get(2112639539) + Error.StackTrace);
+                Console.WriteLine(StringTable.vl(2112639519) + Error.Message);
+                Console.WriteLine(StringTable.vl(2112639539) + Error.StackTrace);
                 await Dispatcher.InvokeAsync(new Action(() =>
                 {
                     // Show an error message on the UI thread
@@ -110,133 +110,133 @@ namespace App
             {
                 if (Items == null || !CollectionUtil.HasItems(Items))
                 {
-                    Console.WriteLine(StringTable.Get(2112638020));
+                    Console.WriteLine(StringTable.vl(2112638020));
                     return;
                 }
 
                 Items = Items.Where(entry => entry != null).Distinct().ToList();
                 if (!CollectionUtil.HasItems(Items))
                 {
-                    Console.WriteLine(StringTable.Get(2112638068));
+                    Console.WriteLine(StringTable.vl(2112638068));
                     return;
                 }
 
                 ResetChoices();
 
                 // Create or open the text file for appending and writing the scanned updates
-                var outputFile = new FileInfo(AppSettings.BackupFolderName + StringTable.Get(2112638883));
+                var outputFile = new FileInfo(AppSettings.BackupFolderName + StringTable.vl(2112638883));
                 // If the file does not exist, create it
                 if (!outputFile.Exists)
                 {
-                    using (var newFileWriter = new StreamWriter(AppSettings.BackupFolderName + StringTable.Get(2112638883), true, Encoding.Default))
+                    using (var newFileWriter = new StreamWriter(AppSettings.BackupFolderName + StringTable.vl(2112638883), true, Encoding.Default))
                     {
                     }
                 }
                 // Open the file for writing or appending
-                using (var writer = new StreamWriter(AppSettings.BackupFolderName + StringTable.Get(2112638883), true, Encoding.Default))
+                using (var writer = new StreamWriter(AppSettings.BackupFolderName + StringTable.vl(2112638883), true, Encoding.Default))
                 {
                     var hasPending = true;
                     for (var index = 0; index < Items.Count; index++)
                     {
                         var item = Items[index];
-                        if (string.IsNullOrWhiteSpace(item.Tag) || item.Price <= decimal.Zero) continue;
+                        if (string.IsNullOrWhiteSpace(item.Tag()) || item.Price() <= decimal.Zero) continue;
 
-                        if (item.Quantity == 0 && item.Copies == 0 && item.Discount == decimal.Zero &&
-                            item.Price > decimal.Zero)
+                        if (item.Quantity() == 0 && item.Copies() == 0 && item.Discount() == decimal.Zero &&
+                            item.Price() > decimal.Zero)
                         {
-                            writer.WriteLine(string.Format(StringTable.Get(2112638912),
-                                item.Owner, item.Tag, item.Reference, item.Comment,
-                                string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                item.Price
+                            writer.WriteLine(string.Format(StringTable.vl(2112638912),
+                                item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                item.Price()
                             ));
                         }
-                        else if (item.Price > decimal.Zero && item.Quantity == 0 &&
-                                 item.Copies == 0 && item.Discount > decimal.Zero && FlagCheckC.IsChecked == true)
+                        else if (item.Price() > decimal.Zero && item.Quantity() == 0 &&
+                                 item.Copies() == 0 && item.Discount() > decimal.Zero && FlagCheckC.IsChecked == true)
                         {
-                            writer.WriteLine(string.Format(StringTable.Get(2112638944),
-                                item.Owner, item.Tag, item.Reference, item.Comment,
-                                string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                item.Price,
-                                item.Discount
+                            writer.WriteLine(string.Format(StringTable.vl(2112638944),
+                                item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                item.Price(),
+                                item.Discount()
                             ));
                         }
-                        else if (item.Price > decimal.Zero && item.Quantity == 0 &&
-                                 item.Copies == 0 && item.Discount > decimal.Zero && FlagCheckD.IsChecked == true)
+                        else if (item.Price() > decimal.Zero && item.Quantity() == 0 &&
+                                 item.Copies() == 0 && item.Discount() > decimal.Zero && FlagCheckD.IsChecked == true)
                         {
-                            writer.WriteLine(string.Format(StringTable.Get(2112638748),
-                                item.Owner, item.Tag, item.Reference, item.Comment,
-                                string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                item.Price,
-                                item.Discount
+                            writer.WriteLine(string.Format(StringTable.vl(2112638748),
+                                item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                item.Price(),
+                                item.Discount()
                             ));
                         }
-                        else if (item.Price > decimal.Zero && item.Quantity > 0 &&
-                                 item.Copies == 0 && item.Discount > decimal.Zero && ExtraCheckA.IsChecked == true)
+                        else if (item.Price() > decimal.Zero && item.Quantity() > 0 &&
+                                 item.Copies() == 0 && item.Discount() > decimal.Zero && ExtraCheckA.IsChecked == true)
                         {
-                            writer.WriteLine(string.Format(StringTable.Get(2112638776),
-                                item.Owner, item.Tag, item.Reference, item.Comment,
-                                string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                item.Price, item.Quantity,
-                                item.Discount
+                            writer.WriteLine(string.Format(StringTable.vl(2112638776),
+                                item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                item.Price(), item.Quantity(),
+                                item.Discount()
                             ));
                         }
-                        else if (item.Price > decimal.Zero && item.Quantity > 0 &&
-                                 item.Copies == 0 && item.Discount > decimal.Zero && ExtraCheckB.IsChecked == true)
+                        else if (item.Price() > decimal.Zero && item.Quantity() > 0 &&
+                                 item.Copies() == 0 && item.Discount() > decimal.Zero && ExtraCheckB.IsChecked == true)
                         {
-                            writer.WriteLine(string.Format(StringTable.Get(2112638800),
-                                item.Owner, item.Tag, item.Reference, item.Comment,
-                                string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                item.Price, item.Quantity,
-                                item.Discount
+                            writer.WriteLine(string.Format(StringTable.vl(2112638800),
+                                item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                item.Price(), item.Quantity(),
+                                item.Discount()
                             ));
                         }
-                        else if (item.Price > decimal.Zero && item.Quantity > 0 &&
-                                 item.Copies == 0 && item.Discount > decimal.Zero && ExtraCheckC.IsChecked == true)
+                        else if (item.Price() > decimal.Zero && item.Quantity() > 0 &&
+                                 item.Copies() == 0 && item.Discount() > decimal.Zero && ExtraCheckC.IsChecked == true)
                         {
-                            writer.WriteLine(string.Format(StringTable.Get(2112638600),
-                                item.Owner, item.Tag, item.Reference, item.Comment,
-                                string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                item.Price, item.Quantity,
-                                item.Discount
+                            writer.WriteLine(string.Format(StringTable.vl(2112638600),
+                                item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                item.Price(), item.Quantity(),
+                                item.Discount()
                             ));
                         }
-                        else if (item.Price > decimal.Zero && item.Quantity > 0 &&
-                                 item.Copies > 0 && item.Discount == decimal.Zero)
+                        else if (item.Price() > decimal.Zero && item.Quantity() > 0 &&
+                                 item.Copies() > 0 && item.Discount() == decimal.Zero)
                         {
-                            writer.WriteLine(string.Format(StringTable.Get(2112638624),
-                                item.Owner, item.Tag, item.Reference, item.Comment,
-                                string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                item.Price, item.Quantity,
-                                item.Copies
+                            writer.WriteLine(string.Format(StringTable.vl(2112638624),
+                                item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                item.Price(), item.Quantity(),
+                                item.Copies()
                             ));
                         }
-                        else if (item.Price > decimal.Zero && item.Quantity > 0 &&
-                                 item.Copies == 0 && item.Discount == decimal.Zero && LastCheckA.IsChecked == true)
+                        else if (item.Price() > decimal.Zero && item.Quantity() > 0 &&
+                                 item.Copies() == 0 && item.Discount() == decimal.Zero && LastCheckA.IsChecked == true)
                         {
-                            writer.WriteLine(string.Format(StringTable.Get(2112638680),
-                                item.Owner, item.Tag, item.Reference, item.Comment,
-                                string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                item.Quantity,
-                                item.Price
+                            writer.WriteLine(string.Format(StringTable.vl(2112638680),
+                                item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                item.Quantity(),
+                                item.Price()
                             ));
                         }
-                        else if (item.Price > decimal.Zero && item.Quantity > 0 &&
-                                 item.Copies == 0 && item.Discount == decimal.Zero && LastCheckB.IsChecked == true)
+                        else if (item.Price() > decimal.Zero && item.Quantity() > 0 &&
+                                 item.Copies() == 0 && item.Discount() == decimal.Zero && LastCheckB.IsChecked == true)
                         {
-                            writer.WriteLine(string.Format(StringTable.Get(2112638708),
-                                item.Owner, item.Tag, item.Reference, item.Comment,
-                                string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                item.Price,
-                                item.Quantity
+                            writer.WriteLine(string.Format(StringTable.vl(2112638708),
+                                item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                item.Price(),
+                                item.Quantity()
                             ));
                         }
-                        else if (item.Price > decimal.Zero && item.Quantity == 0 &&
-                                 item.Copies == 0 && item.Discount > decimal.Zero && AppSettings.ProfileNote == string.Empty)
+                        else if (item.Price() > decimal.Zero && item.Quantity() == 0 &&
+                                 item.Copies() == 0 && item.Discount() > decimal.Zero && AppSettings.ProfileNote == string.Empty)
                         {
                             ModeCanvas.Visibility = Visibility.Visible;
                             CopiesRadio1.Visibility = Visibility.Visible;
                             CopiesRadio2.Visibility = Visibility.Visible;
-                            CopiesLabel.Text = item.Tag + StringTable.Get(2112633797) + item.Reference + StringTable.Get(2112633797) + item.Comment;
+                            CopiesLabel.Text = item.Tag() + StringTable.vl(2112633797) + item.Reference() + StringTable.vl(2112633797) + item.Comment();
                             ModeCanvas.UpdateLayout();
                             CopiesLabel.UpdateLayout();
 
@@ -244,25 +244,25 @@ namespace App
 
                             if (hasPending)
                             {
-                                writer.WriteLine(AppSettings.ProfileNote + string.Format(StringTable.Get(2112638480),
-                                    item.Owner, item.Tag, item.Reference, item.Comment,
-                                    string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                    item.Price,
-                                    item.Discount
+                                writer.WriteLine(AppSettings.ProfileNote + string.Format(StringTable.vl(2112638480),
+                                    item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                    string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                    item.Price(),
+                                    item.Discount()
                                 ));
                                 AppSettings.ProfileNote = string.Empty;
                                 ResetChoices();
                             }
                         }
-                        else if (item.Price > decimal.Zero && item.Quantity > 0 &&
-                                 item.Copies == 0 && item.Discount == decimal.Zero &&
+                        else if (item.Price() > decimal.Zero && item.Quantity() > 0 &&
+                                 item.Copies() == 0 && item.Discount() == decimal.Zero &&
                                  LastCheckA.IsChecked == false && LastCheckB.IsChecked == false &&
                                  AppSettings.ProfileNote == string.Empty)
                         {
                             ModeCanvas.Visibility = Visibility.Visible;
                             CopiesRadio6.Visibility = Visibility.Visible;
                             CopiesRadio7.Visibility = Visibility.Visible;
-                            CopiesLabel.Text = item.Tag.ToString() + StringTable.Get(2112633797) + item.Reference.ToString() + item.Comment.ToString();
+                            CopiesLabel.Text = item.Tag().ToString() + StringTable.vl(2112633797) + item.Reference().ToString() + item.Comment().ToString();
                             ModeCanvas.UpdateLayout();
                             CopiesLabel.UpdateLayout();
 
@@ -270,33 +270,33 @@ namespace App
 
                             if (hasPending)
                             {
-                                if (AppSettings.ProfileNote == StringTable.Get(2112638515))
+                                if (AppSettings.ProfileNote == StringTable.vl(2112638515))
                                 {
-                                    writer.WriteLine(AppSettings.ProfileNote + string.Format(StringTable.Get(2112638480),
-                                        item.Owner, item.Tag, item.Reference, item.Comment,
-                                        string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                        item.Price,
-                                        item.Quantity
+                                    writer.WriteLine(AppSettings.ProfileNote + string.Format(StringTable.vl(2112638480),
+                                        item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                        string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                        item.Price(),
+                                        item.Quantity()
                                     ));
                                     AppSettings.ProfileNote = string.Empty;
                                     ResetChoices();
                                 }
 
-                                if (AppSettings.ProfileNote == StringTable.Get(2112638539))
+                                if (AppSettings.ProfileNote == StringTable.vl(2112638539))
                                 {
-                                    writer.WriteLine(AppSettings.ProfileNote + string.Format(StringTable.Get(2112638480),
-                                        item.Owner, item.Tag, item.Reference, item.Comment,
-                                        string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                        item.Quantity,
-                                        item.Price
+                                    writer.WriteLine(AppSettings.ProfileNote + string.Format(StringTable.vl(2112638480),
+                                        item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                        string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                        item.Quantity(),
+                                        item.Price()
                                     ));
                                     AppSettings.ProfileNote = string.Empty;
                                     ResetChoices();
                                 }
                             }
                         }
-                        else if (item.Price > decimal.Zero && item.Quantity > 0 &&
-                                 item.Copies == 0 && item.Discount > decimal.Zero &&
+                        else if (item.Price() > decimal.Zero && item.Quantity() > 0 &&
+                                 item.Copies() == 0 && item.Discount() > decimal.Zero &&
                                  ExtraCheckA.IsChecked == false && ExtraCheckC.IsChecked == false &&
                                  ExtraCheckB.IsChecked == false && AppSettings.ProfileNote == string.Empty)
                         {
@@ -304,7 +304,7 @@ namespace App
                             CopiesRadio4.Visibility = Visibility.Visible;
                             CopiesRadio5.Visibility = Visibility.Visible;
                             CopiesRadio3.Visibility = Visibility.Visible;
-                            CopiesLabel.Text = item.Tag + StringTable.Get(2112633797) + item.Reference + StringTable.Get(2112633797) + item.Comment;
+                            CopiesLabel.Text = item.Tag() + StringTable.vl(2112633797) + item.Reference() + StringTable.vl(2112633797) + item.Comment();
                             ModeCanvas.UpdateLayout();
                             CopiesLabel.UpdateLayout();
 
@@ -312,11 +312,11 @@ namespace App
 
                             if (hasPending)
                             {
-                                writer.WriteLine(AppSettings.ProfileNote + string.Format(StringTable.Get(2112638531),
-                                    item.Owner, item.Tag, item.Reference, item.Comment,
-                                    string.IsNullOrEmpty(item.Footer) ? string.Empty : item.Footer,
-                                    item.Price, item.Quantity,
-                                    item.Discount
+                                writer.WriteLine(AppSettings.ProfileNote + string.Format(StringTable.vl(2112638531),
+                                    item.Owner(), item.Tag(), item.Reference(), item.Comment(),
+                                    string.IsNullOrEmpty(item.Footer()) ? string.Empty : item.Footer(),
+                                    item.Price(), item.Quantity(),
+                                    item.Discount()
                                 ));
                                 AppSettings.ProfileNote = string.Empty;
                                 ResetChoices();
@@ -327,14 +327,14 @@ namespace App
                     }
                 }
 
-                Console.WriteLine(StringTable.Get(2112638586));
+                Console.WriteLine(StringTable.vl(2112638586));
                 // Set the fileInfo object to null
                 outputFile = null;
             }
             catch (Exception lastError)
             {
                 // If an exception occurs, print the error message
-                Console.WriteLine(StringTable.Get(2112637374) + lastError.Message);
+                Console.WriteLine(StringTable.vl(2112637374) + lastError.Message);
             }
         }
 

@@ -461,17 +461,5 @@ namespace App
 		{
 			MessageBox.Show(StringTable.vl(2112664221), StringTable.vl(2112662608), MessageBoxButton.OK, MessageBoxImage.Asterisk);
 		}
-
-		[DebuggerNonUserCode]
-		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-		public void InitializeComponent()
-		{
-			if (!isInitialized)
-			{
-				isInitialized = true;
-				Uri resourceLocator = new Uri(StringTable.vl(2112663434), UriKind.Relative);
-				Application.LoadComponent(this, resourceLocator);
-			}
-		}
 	}
 }

@@ -421,7 +421,7 @@ namespace App
             try
             {
                 string Path_ = Path.Combine(AppSettings.TempFolderName, "Pri01.dat");
-                ComboBox_Data_01 = PricingStore.ReadEntries(Path_, "ItemcodeDataBank_000001");
+                ComboBox_Data_01 = MainWindow.EncryptedFileReader.ReadEncryptedLines(Path_, "ItemcodeDataBank_000001");
             }
             catch (Exception)
             {

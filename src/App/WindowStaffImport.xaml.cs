@@ -52,7 +52,7 @@ namespace App
                             ValueTuple<List<ConfigValues>, List<string>> loadResult = valueTuple;
                             List<ConfigValues> acceptedItems = loadResult.Item1;
                             List<string> acceptedPaths = loadResult.Item2;
-                            await LoadBranchAsync(selectedPath, acceptedPaths);
+                            await LoadItemsAsync(selectedPath, acceptedPaths);
                             LoadEntries();
                         }
                         finally
@@ -79,7 +79,7 @@ namespace App
                             ValueTuple<List<ConfigValues>, List<string>> copyResult = valueTuple2;
                             List<ConfigValues> copiedItems = copyResult.Item1;
                             List<string> copiedPaths = copyResult.Item2;
-                            await LoadBranchAsync(tempPath, copiedPaths);
+                            await LoadItemsAsync(tempPath, copiedPaths);
                             LoadEntries();
                             if (File.Exists(tempPath))
                             {
@@ -102,80 +102,6 @@ namespace App
                 Exception exception = ex;
                 MessageBox.Show(StringTable.vl(2112639002) + exception.Message, StringTable.vl(2112639029), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
-        }
-
-        private async Task<List<ConfigValues>> LoadItemsAsync(string filePath, List<string> fileNames)
-        {
-            List<ConfigValues> accepted = new List<ConfigValues>();
-            List<ConfigValues> pending = new List<ConfigValues>();
-            List<ConfigValues> extracted = new List<ConfigValues>();
-
-            try
-            {
-                ValueTuple<List<ConfigValues>, List<string>> firstResult = await ReadWorkbookAsync(filePath);
-                List<ConfigValues> candidates = firstResult.Item1;
-                List<string> candidatePaths = firstResult.Item2;
-                if (candidates == null || candidates.Count == 0)
-                {
-                    Console.WriteLine(StringTable.vl(2112639922));
-                    return accepted;
-                }
-
-                ConnectionManager connector = new ConnectionManager();
-                using (SqlCeConnection connection = connector.OpenConnection())
-                {
-                    if (connection.State != ConnectionState.Open)
-                    {
-                        Console.WriteLine(StringTable.vl(2112639996));
-                        return accepted;
-                    }
-
-                    foreach (ConfigValues current in candidates)
-                    {
-                        if (current == null || string.IsNullOrWhiteSpace(current.Notes))
-                        {
-                            Console.WriteLine(StringTable.vl(2112639767));
-                        }
-                        else
-                        {
-                            bool isMatch = RecordExists(current.Owner, current.Notes, connection);
-                            if (isMatch)
-                            {
-                                accepted.Add(current);
-                            }
-                            else
-                            {
-                                pending.Add(current);
-                            }
-                        }
-                    }
-                }
-
-                if (!CollectionUtil.oc<ConfigValues>(pending))
-                {
-                    Console.WriteLine(StringTable.vl(2112639792));
-                    await LoadProductsAsync(fileNames);
-                    return accepted;
-                }
-
-                extracted = LookupManyAsync(pending);
-                accepted.AddRange(extracted);
-                if (CollectionUtil.oc<ConfigValues>(pending))
-                {
-                    await SaveAllProductsAsync(pending);
-                }
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(StringTable.vl(2112639519) + ex.Message);
-                Console.WriteLine(StringTable.vl(2112639539) + ex.StackTrace);
-                await Dispatcher.InvokeAsync(() =>
-                {
-                    MessageBox.Show(ex.Message);
-                });
-            }
-
-            return accepted;
         }
     }
 }
