@@ -5,6 +5,9 @@ public partial class MainApplication : Application
 {
     public MainApplication()
     {
+        AppSettings.InitializeFolders();
+        new SettingsLoader();
+        new TotalLoader();
         this.StartupUri = new Uri(StringTable.vl(2112626171), UriKind.Relative);
     }
 }

@@ -45,7 +45,7 @@ namespace App
 
 							this.AddressBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.vl(2112656876), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', ';'), ":", this.AddressBox.Text);
+							value = string.Concat(StringTable.vl(2112656876), this.FirstInput.Text, "|", this.CodeBox.Text.Replace(',', '.'), "|", this.MonthBox.Text.Replace(',', '.'), "|", this.EmailBox.Text.Replace(',', '.'), "|", this.CityBox.Text.Replace(',', ';'), "|", this.AddressBox.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
 						}
@@ -81,7 +81,7 @@ namespace App
 							this.CountryBox.Background = Brushes.White;
 							this.ExtraInputOne.Background = Brushes.White;
 
-							value = string.Concat(StringTable.vl(2112656713), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', ';'), ":", this.ExtraInputOne.Text, ":", this.CountryBox.Text);
+							value = string.Concat(StringTable.vl(2112656713), this.FirstInput.Text, "|", this.CodeBox.Text.Replace(',', '.'), "|", this.MonthBox.Text.Replace(',', '.'), "|", this.EmailBox.Text.Replace(',', '.'), "|", this.CityBox.Text.Replace(',', ';'), "|", this.ExtraInputOne.Text, "|", this.CountryBox.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
 
@@ -118,7 +118,7 @@ namespace App
 							this.CountryBox.Background = Brushes.White;
 							this.ExtraInputOne.Background = Brushes.White;
 
-							value = string.Concat(StringTable.vl(2112656537), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', ';') ,":",this.ExtraInputOne.Text, ":", this.CountryBox.Text);
+							value = string.Concat(StringTable.vl(2112656537), this.FirstInput.Text, "|", this.CodeBox.Text.Replace(',', '.'), "|", this.MonthBox.Text.Replace(',', '.'), "|", this.EmailBox.Text.Replace(',', '.'), "|", this.CityBox.Text.Replace(',', ';') ,"|",this.ExtraInputOne.Text, "|", this.CountryBox.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
 
@@ -165,8 +165,8 @@ namespace App
 							this.FilterBox.Background = Brushes.White;
 							this.AddressBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.vl(2112656596), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.'), ":",
-							   this.AddressBox.Text, ":", this.FilterBox.Text, ":", this.ResultInput.Text);
+							value = string.Concat(StringTable.vl(2112656596), this.FirstInput.Text, "|", this.CodeBox.Text.Replace(',', '.'), "|", this.MonthBox.Text.Replace(',', '.'), "|", this.EmailBox.Text.Replace(',', '.'), "|", this.CityBox.Text.Replace(',', '.'), "|",
+							   this.AddressBox.Text, "|", this.FilterBox.Text, "|", this.ResultInput.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
 
@@ -212,8 +212,8 @@ namespace App
 							this.FilterBox.Background = Brushes.White;
 							this.AddressBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.vl(2112656429), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.')
-							   , ":", this.AddressBox.Text, ":", this.FilterBox.Text, ":", this.ResultInput.Text);
+							value = string.Concat(StringTable.vl(2112656429), this.FirstInput.Text, "|", this.CodeBox.Text.Replace(',', '.'), "|", this.MonthBox.Text.Replace(',', '.'), "|", this.EmailBox.Text.Replace(',', '.'), "|", this.CityBox.Text.Replace(',', '.')
+							   , "|", this.AddressBox.Text, "|", this.FilterBox.Text, "|", this.ResultInput.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
 
@@ -259,8 +259,8 @@ namespace App
 							this.ResultInput.Background = Brushes.White;
 							this.AddressBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.vl(2112656422), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.'), ":",
-											this.AddressBox.Text, ":", this.FilterBox.Text, ":", this.ResultInput.Text);
+							value = string.Concat(StringTable.vl(2112656422), this.FirstInput.Text, "|", this.CodeBox.Text.Replace(',', '.'), "|", this.MonthBox.Text.Replace(',', '.'), "|", this.EmailBox.Text.Replace(',', '.'), "|", this.CityBox.Text.Replace(',', '.'), "|",
+											this.AddressBox.Text, "|", this.FilterBox.Text, "|", this.ResultInput.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
 
@@ -294,8 +294,8 @@ namespace App
 							this.FilterBox.Background = Brushes.White;
 							this.AddressBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.vl(2112656447), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.')
-											 , ":", this.AddressBox.Text, ":", this.FilterBox.Text, ":", this.FourthAmountBox.Text);
+							value = string.Concat(StringTable.vl(2112656447), this.FirstInput.Text, "|", this.CodeBox.Text.Replace(',', '.'), "|", this.MonthBox.Text.Replace(',', '.'), "|", this.EmailBox.Text.Replace(',', '.'), "|", this.CityBox.Text.Replace(',', '.')
+											 , "|", this.AddressBox.Text, "|", this.FilterBox.Text, "|", this.FourthAmountBox.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
 
@@ -320,8 +320,8 @@ namespace App
 							this.FilterBox.Background = Brushes.White;
 							this.AddressBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.vl(2112656432), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.')
-											 , ":", this.AddressBox.Text, ":", this.FilterBox.Text);
+							value = string.Concat(StringTable.vl(2112656432), this.FirstInput.Text, "|", this.CodeBox.Text.Replace(',', '.'), "|", this.MonthBox.Text.Replace(',', '.'), "|", this.EmailBox.Text.Replace(',', '.'), "|", this.CityBox.Text.Replace(',', '.')
+											 , "|", this.AddressBox.Text, "|", this.FilterBox.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
 
@@ -347,8 +347,8 @@ namespace App
 							this.ResultInput.Background = Brushes.White;
 							this.FilterBox.Background = Brushes.White;
 
-							value = string.Concat(StringTable.vl(2112656457), this.FirstInput.Text, ":", this.CodeBox.Text.Replace(',', '.'), ":", this.MonthBox.Text.Replace(',', '.'), ":", this.EmailBox.Text.Replace(',', '.'), ":", this.CityBox.Text.Replace(',', '.')
-												 , ":", this.FilterBox.Text, ":", this.ResultInput.Text);
+							value = string.Concat(StringTable.vl(2112656457), this.FirstInput.Text, "|", this.CodeBox.Text.Replace(',', '.'), "|", this.MonthBox.Text.Replace(',', '.'), "|", this.EmailBox.Text.Replace(',', '.'), "|", this.CityBox.Text.Replace(',', '.')
+												 , "|", this.FilterBox.Text, "|", this.ResultInput.Text);
 
 							Entries.Add(this.CodeBox.Text + ";" + this.MonthBox.Text + ";" + this.EmailBox.Text);
 
@@ -387,6 +387,7 @@ namespace App
 		{
 			try
 			{
+				this.EntryList.Items.Clear();
 				string fullLogPath = AppSettings.BackupFolderName + this.FileName2;
 
 				List<string> toRead = new List<string>();

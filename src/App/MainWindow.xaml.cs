@@ -2,18 +2,148 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
+using ExcelDataReader;
 
 namespace App
 {
     public sealed partial class MainWindow : Window
     {
+        private string FileName;
+        private string FileName2 = StringTable.vl(2112638883);
+        private List<string> UploadedNames = new List<string>();
+        private List<string> Entries = new List<string>();
+        private int currentMode;
+        private int LastMode;
+
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
+
+        // Planilha: código, descrição, marca, tamanho, preço, oferta, quantidade, cópias, rodapé (a primeira linha é o cabeçalho).
+        private Task<(List<ConfigValues>, List<string>)> ReadWorkbookAsync(string path)
+        {
+            return Task.Run(() =>
+            {
+                var items = new List<ConfigValues>();
+                var lines = new List<string>();
+                using (var stream = File.Open(path, FileMode.Open, FileAccess.Read))
+                using (var reader = ExcelReaderFactory.CreateReader(stream))
+                {
+                    reader.Read();
+                    while (reader.Read())
+                    {
+                        string code = Convert.ToString(reader.GetValue(0)).Trim();
+                        var item = CreateProduct(code, null, Convert.ToString(reader.GetValue(8)));
+                        item.Tag(Convert.ToString(reader.GetValue(1)).Trim());
+                        item.Reference(Convert.ToString(reader.GetValue(2)).Trim());
+                        item.Comment(Convert.ToString(reader.GetValue(3)).Trim());
+                        item.Price(Convert.ToDecimal(reader.GetValue(4) ?? 0));
+                        item.Discount(Convert.ToDecimal(reader.GetValue(5) ?? 0));
+                        item.Quantity(Convert.ToInt32(reader.GetValue(6) ?? 0));
+                        item.Copies(Convert.ToInt32(reader.GetValue(7) ?? 0));
+                        item.Notes((item.Tag() + StringTable.vl(2112633797) + item.Reference() + StringTable.vl(2112633797) + item.Comment()).Trim());
+                        items.Add(item);
+                        lines.Add(string.Join("|", code, code, item.Tag(), item.Reference(), item.Comment()));
+                    }
+                }
+                return (items, lines);
+            });
+        }
+
+        private MemoryStream ExportWorkbook(string path)
+        {
+            return new MemoryStream(File.ReadAllBytes(path));
+        }
+
+        private bool RecordExists(string code, string notes, SqlCeConnection conn)
+        {
+            using (var checkCmd = new SqlCeCommand(StringTable.vl(2112666578), conn))
+            {
+                checkCmd.Parameters.AddWithValue(StringTable.vl(2112634381), !string.IsNullOrEmpty(code) ? (object)code : DBNull.Value);
+                checkCmd.Parameters.AddWithValue(StringTable.vl(2112638280), notes);
+                return Convert.ToInt32(checkCmd.ExecuteScalar()) > 0;
+            }
+        }
+
+        private List<ConfigValues> LookupManyAsync(List<ConfigValues> items)
+        {
+            return items.Where(item => (LoadProductFromFile(item.Owner(), item.Notes()) ?? LoadProductFromEncryptedFile(item.Owner(), item.Notes())) != null).ToList();
+        }
+
+        private async Task LoadProductsAsync(List<string> lines)
+        {
+            EnsureTableExists();
+            var lookup = new Dictionary<string, ConfigValues>();
+            foreach (string line in lines)
+            {
+                string code = line.Split('|')[0];
+                lookup[code] = CreateProduct(code, string.Empty, string.Empty);
+            }
+            await Task.Run(() => ImportProductLines(string.Join("\n", lines), lookup));
+        }
+
+        // Espera a escolha da oferta (CopiesRadio1-7): o prefixo da linha fica em AppSettings.ProfileNote.
+        private async Task SaveProductAsync(ConfigValues item)
+        {
+            RadioButton[] choices = { CopiesRadio1, CopiesRadio2, CopiesRadio3, CopiesRadio4, CopiesRadio5, CopiesRadio6, CopiesRadio7 };
+            RadioButton chosen;
+            while ((chosen = choices.FirstOrDefault(choice => choice.IsChecked == true)) == null)
+            {
+                await Task.Delay(100);
+            }
+            AppSettings.ProfileNote = (string)chosen.Tag;
+            ModeCanvas.Visibility = Visibility.Hidden;
+        }
+
+        private void LookupRecord()
+        {
+            string code = InputBox.Text.Trim();
+            ConfigValues product = FindProduct(code, null) ?? LoadProductFromFile(code, null) ?? LoadProductFromEncryptedFile(code, null);
+            if (product != null)
+            {
+                FirstInput.Text = product.Owner();
+                CodeBox.Text = product.Tag();
+                MonthBox.Text = product.Reference();
+                EmailBox.Text = product.Comment();
+            }
+        }
+
+        private string FormatTitle(string text)
+        {
+            return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(text.ToLower());
+        }
+
+        private void SetupInputBox()
+        {
+            DetailBox14.KeyDown += OnMaximumKeyDown;
+            DetailBox14.Focus();
+        }
+
+        private void RefreshView()
+        {
+            ShowStatusAnimation(this, null);
+        }
+
+        private void HideOverlay(object sender, EventArgs e)
+        {
+            ConfigLinkLabelH.Visibility = Visibility.Visible;
+        }
+
+        private void OpenRecordWindow(object sender, RoutedEventArgs e)
+        {
+            new RecordWindow().Show();
+        }
+
         private ConfigValues LoadProductByCode(string code)
         {
             if (string.IsNullOrEmpty(code)) return null;

@@ -283,10 +283,11 @@ namespace App
                     DatabaseInitializer databaseInitializer = new DatabaseInitializer();
                     NameCommandExecutor nameCommandExecutor = new NameCommandExecutor(keyTextBox.Text);
                     MessageBox.Show(nameCommandExecutor.Status, AppSettings.AppFolderName + StringTable.vl(2112632284), MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                    Close();
+                    Hide();
                     MainWindow window = new MainWindow();
                     window.ShowDialog();
                     keyState = 2;
+                    Close();
                 }
                 else
                 {
