@@ -4,6 +4,7 @@ using System.Buffers;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
@@ -68,8 +69,33 @@ public class NetworkTests
         listener.Stop();
         Assert.False(await new UrlChecker().IsReachableAsync("http://127.0.0.1:" + port + "/"));
 
-        bool online = await new UrlChecker().IsReachableAsync(StringTable.vl(2112662046));
-        Assert.Equal(online ? 0 : 1, ConnectivityChecker.CheckConnectivity());
+    }
+
+    [Fact]
+    public void ConnectivityIsReportedMissingWhenTheSiteCannotBeReached()
+    {
+        // The checked site is reached through a proxy on this machine that refuses it: no traffic leaves.
+        var proxy = new TcpListener(IPAddress.Loopback, 0);
+        proxy.Start();
+        var refused = Task.Run(async () =>
+        {
+            using var client = await proxy.AcceptTcpClientAsync();
+            var stream = client.GetStream();
+            await stream.ReadAsync(new byte[4096]);
+            await stream.WriteAsync(System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 403 Forbidden\r\nContent-Length: 0\r\n\r\n"));
+        });
+        var previous = HttpClient.DefaultProxy;
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port);
+        try
+        {
+            Assert.Equal(1, ConnectivityChecker.CheckConnectivity());
+            Assert.True(refused.Wait(5000));
+        }
+        finally
+        {
+            HttpClient.DefaultProxy = previous;
+            proxy.Stop();
+        }
     }
 }
 
