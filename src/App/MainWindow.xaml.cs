@@ -490,15 +490,7 @@ namespace App
             {
                 try
                 {
-                    bool recordExists = false;
-
-                    using (var checkCmd = new SqlCeCommand(StringTable.vl(2112666578), conn))
-                    {
-                        checkCmd.Parameters.AddWithValue(StringTable.vl(2112634381), !string.IsNullOrEmpty(barcodeData.Owner()) ? (object)barcodeData.Owner() : DBNull.Value);
-                        checkCmd.Parameters.AddWithValue(StringTable.vl(2112638280), barcodeData.Notes());
-
-                        recordExists = Convert.ToInt32(checkCmd.ExecuteScalar()) > 0;
-                    }
+                    bool recordExists = RecordExists(barcodeData.Owner(), barcodeData.Notes(), conn);
 
                     if (!recordExists)
                     {
