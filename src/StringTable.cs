@@ -1,14 +1,14 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// La tabla de textos del programa: cada mensaje, sentencia SQL, nombre de columna o de parámetro,
-/// formato, archivo y dirección que el código pide por su número.
+/// The program's text table: each message, SQL statement, column or parameter name,
+/// format, file and address that the code asks for by its number.
 /// </summary>
 public static class StringTable
 {
     private static readonly Dictionary<int, string> textos = new Dictionary<int, string>
     {
-        // Esquema (DatabaseCreator, DatabaseSetup, DatabaseCheck, ExtendedSchemaCreator, CoreSchemaCreator)
+        // Schema (DatabaseCreator, DatabaseSetup, DatabaseCheck, ExtendedSchemaCreator, CoreSchemaCreator)
         [2112620814] = "CREATE TABLE Configuracao (Cnpj nvarchar(20), RazaoSocial nvarchar(100), Fantasia nvarchar(100), Contato nvarchar(100), Email nvarchar(100), Telefone nvarchar(20), Endereco nvarchar(100), Numero nvarchar(10), Bairro nvarchar(60), Cidade nvarchar(60), UF nvarchar(2))",
         [2112620765] = "INSERT INTO Configuracao (Cnpj, RazaoSocial, Fantasia, Contato, Email, Telefone, Endereco, Numero, Bairro, Cidade, UF) VALUES ('00000000000000', 'Loja', 'Loja', '', 'loja@example.com', '', '', '', '', '', '')",
         [2112621341] = "CREATE TABLE Licenca (Chave nvarchar(50))",
@@ -36,7 +36,7 @@ public static class StringTable
         [2112665035] = "Tables",
         [2112665064] = "CREATE TABLE Produtos (Codigo nvarchar(30), Descricao nvarchar(100), Marca nvarchar(100), Tamanho nvarchar(50), Rotulo nvarchar(250))",
 
-        // Configuración de la tienda (SettingsLoader, NameLoader, RecordInserter)
+        // Shop settings (SettingsLoader, NameLoader, RecordInserter)
         [2112625611] = "SELECT * FROM Configuracao",
         [2112623647] = "SELECT Cnpj FROM Configuracao",
         [2112625647] = "Cnpj",
@@ -63,7 +63,7 @@ public static class StringTable
         [2112626583] = "@Cidade",
         [2112626598] = "@UF",
 
-        // Licencia y contraseña (SerialLoader, SettingsReader, FirstValueLoader, DatabaseInitializer, DatabaseProbe, ConnectionTester)
+        // Licence and password (SerialLoader, SettingsReader, FirstValueLoader, DatabaseInitializer, DatabaseProbe, ConnectionTester)
         [2112625524] = "SELECT Chave FROM Licenca",
         [2112625340] = "Chave",
         [2112661568] = "SELECT Chave FROM Senha",
@@ -74,7 +74,7 @@ public static class StringTable
         [2112634733] = "Não foi possível acessar o banco de dados.",
         [2112641217] = "Licença ativada.",
 
-        // Perfil (ProfileLoader, RecordSaver2)
+        // Profile (ProfileLoader, RecordSaver2)
         [2112623433] = "SELECT * FROM Perfil",
         [2112623351] = "Id",
         [2112623106] = "Nome",
@@ -104,7 +104,7 @@ public static class StringTable
         [2112623508] = "@Perfil",
         [2112623529] = "Perfil excluído.",
 
-        // Instalación (RecordUpserter)
+        // Installation (RecordUpserter)
         [2112621872] = "SELECT COUNT(*) FROM Instalacao",
         [2112621922] = "INSERT INTO Instalacao (PrecoNormal, UniqueRef, TipoProd, Latitude, Longitude, Ip, Mac, Runtime) VALUES (@PrecoNormal, @UniqueRef, @TipoProd, @Latitude, @Longitude, @Ip, @Mac, @Runtime)",
         [2112622488] = "UPDATE Instalacao SET PrecoNormal = @PrecoNormal, UniqueRef = @UniqueRef, TipoProd = @TipoProd, Latitude = @Latitude, Longitude = @Longitude, Ip = @Ip, Mac = @Mac, Runtime = @Runtime",
@@ -120,7 +120,7 @@ public static class StringTable
         [2112622462] = "Instalação atualizada.",
         [2112622161] = "Erro ao registrar a instalação: ",
 
-        // Parámetros y registro (escritores y cargadores de un valor)
+        // Parameters and log (one-value writers and loaders)
         [2112626546] = "UPDATE Parametros SET PrecoNormal = @valor",
         [2112626363] = "@valor",
         [2112626453] = "UPDATE Parametros SET PrecoUnitario = @prefunitario",
@@ -154,7 +154,7 @@ public static class StringTable
         [2112662079] = "SELECT MAX(DataHora) AS DataHora FROM Log",
         [2112662142] = "DataHora",
 
-        // Etiquetas de precio (RecordWindow y sus cargadores)
+        // Pricing labels (RecordWindow and its loaders)
         [2112623556] = "INSERT INTO Etiquetas (Itemcode, Itemdesc, Lineprice, Retailprice, Actualprice, DateCreated, DateModified) VALUES (@Itemcode, @pInicio, @pFinal, @pPreco, @pPreco, GETDATE(), GETDATE())",
         [2112623419] = "@Itemcode",
         [2112625024] = "UPDATE Etiquetas SET Itemdesc = @pPara, Lineprice = @pInicio, Retailprice = @pFinal, Actualprice = @pPreco, DateModified = GETDATE() WHERE Itemcode = @pDe",
@@ -184,7 +184,7 @@ public static class StringTable
         [2112623824] = "@texto",
         [2112623864] = "Erro ao localizar o registro: ",
 
-        // Mensajes de los datos
+        // Data messages
         [2112626619] = "Não foi possível conectar ao banco de dados.",
         [2112624721] = "Dados carregados.",
         [2112626514] = "Dados atualizados.",
@@ -201,7 +201,7 @@ public static class StringTable
         [2112621862] = "PrintSettings.json",
         [2112661549] = "App.Properties.Resources",
 
-        // Carpetas, archivos y conexión (AppSettings)
+        // Folders, files and connection (AppSettings)
         [2112641269] = "PLACEHOLDER-SECRET-PHASE",
         [2112641066] = "5511900000000",
         [2112641078] = "Bearer PLACEHOLDER-PAYMENT-KEY",
@@ -238,7 +238,7 @@ public static class StringTable
         [2112640152] = "Banco de dados conferido.",
         [2112640180] = "Tabela Recibo recriada.",
 
-        // Correo (MailSender)
+        // Mail (MailSender)
         [2112618496] = "Erro informado: ",
         [2112618542] = "Mensagem enviada.",
         [2112618576] = "Não foi possível enviar a mensagem.",
@@ -281,7 +281,7 @@ public static class StringTable
         [2112634872] = "\nTelefone: ",
         [2112634632] = "\nData: ",
 
-        // Red, reloj y CNPJ
+        // Network, clock and CNPJ
         [2112662046] = "https://www.example.com/",
         [2112662345] = "pool.ntp.org",
         [2112662359] = "a.st1.ntp.br",
@@ -294,10 +294,10 @@ public static class StringTable
         [2112633805] = "-",
         [2112633781] = "/",
 
-        // Inicio
+        // Start
         [2112626171] = "App/MainWindow2.xaml",
 
-        // Ventana de licencia (MainWindow2)
+        // Licence window (MainWindow2)
         [2112629228] = "Ajuda",
         [2112630551] = "Para ativar o programa, dê um duplo clique no código da máquina e digite a chave recebida.\nDeseja fechar o programa agora?",
         [2112629777] = " - Redefinir",
@@ -359,7 +359,7 @@ public static class StringTable
         [2112630937] = "total",
         [2112630947] = "data",
 
-        // Ventana principal: entradas, ofertas y productos (MainWindow)
+        // Main window: entries, offers and products (MainWindow)
         [2112638883] = "Entradas.txt",
         [2112656876] = "A|",
         [2112656713] = "G|",

@@ -1,7 +1,7 @@
 namespace App
 {
     /// <summary>
-    /// Guarda a escolha do fundo (overlay) e o idioma nas configurações de impressão (JSON).
+    /// Saves the chosen background (overlay) and the language in the print settings (JSON).
     /// </summary>
     public sealed class DetailWindow
     {

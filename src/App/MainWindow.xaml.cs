@@ -29,7 +29,7 @@ namespace App
             InitializeComponent();
         }
 
-        // Planilha: código, descrição, marca, tamanho, preço, oferta, quantidade, cópias, rodapé (a primeira linha é o cabeçalho).
+        // Sheet: code, description, brand, size, price, offer, quantity, copies, footer (the first row is the header).
         private Task<(List<ConfigValues>, List<string>)> ReadWorkbookAsync(string path)
         {
             return Task.Run(() =>
@@ -92,7 +92,7 @@ namespace App
             await Task.Run(() => ImportProductLines(string.Join("\n", lines), lookup));
         }
 
-        // Espera a escolha da oferta (CopiesRadio1-7): o prefixo da linha fica em AppSettings.ProfileNote.
+        // Waits for the offer choice (CopiesRadio1-7): the line prefix goes in AppSettings.ProfileNote.
         private async Task SaveProductAsync(ConfigValues item)
         {
             RadioButton[] choices = { CopiesRadio1, CopiesRadio2, CopiesRadio3, CopiesRadio4, CopiesRadio5, CopiesRadio6, CopiesRadio7 };
@@ -108,14 +108,12 @@ namespace App
         private void LookupRecord()
         {
             string code = InputBox.Text.Trim();
-            ConfigValues product = FindProduct(code, null) ?? LoadProductFromFile(code, null) ?? LoadProductFromEncryptedFile(code, null);
-            if (product != null)
-            {
-                FirstInput.Text = product.Owner();
-                CodeBox.Text = product.Tag();
-                MonthBox.Text = product.Reference();
-                EmailBox.Text = product.Comment();
-            }
+            // A miss clears the boxes (an empty product), so that SaveEntry asks for the code.
+            ConfigValues product = FindProduct(code, null) ?? LoadProductFromFile(code, null) ?? LoadProductFromEncryptedFile(code, null) ?? new ConfigValues();
+            FirstInput.Text = product.Owner();
+            CodeBox.Text = product.Tag();
+            MonthBox.Text = product.Reference();
+            EmailBox.Text = product.Comment();
         }
 
         private string FormatTitle(string text)

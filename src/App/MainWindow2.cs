@@ -306,6 +306,7 @@ namespace App
             keyTextBox.Focus();
             Validate validate = new Validate();
             machineCode = validate.MachineCode;
+            AppSettings.MaxItems = machineCode;
             machineCodeBox.Text = machineCode.ToString() + StringTable.vl(2112633805) + AppSettings.LastError;
             machineCodeBox.IsReadOnly = true;
         }

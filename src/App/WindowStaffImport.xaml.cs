@@ -57,7 +57,7 @@ namespace App
                         }
                         finally
                         {
-                            PrintButton.IsEnabled = false;
+                            PrintButton.IsEnabled = true;
                             ListPanelCanvas.Visibility = System.Windows.Visibility.Visible;
                             FormCanvas.Visibility = System.Windows.Visibility.Visible;
                         }
@@ -88,7 +88,7 @@ namespace App
                         }
                         finally
                         {
-                            PrintButton.IsEnabled = false;
+                            PrintButton.IsEnabled = true;
                             ListPanelCanvas.Visibility = System.Windows.Visibility.Visible;
                             FormCanvas.Visibility = System.Windows.Visibility.Visible;
                         }
