@@ -566,7 +566,7 @@ namespace App
 					this.AmountBox2.Focus();
 					this.OkButton.IsEnabled = false;
 				}
-				else if ((bool)this.ChoiceBRadio.IsChecked)
+				else if ((bool)this.ChoiceBRadio.IsChecked || (bool)this.ChoiceCRadio.IsChecked)
 				{
 					this.AmountBox2.Background = Brushes.Yellow;
 					this.AmountBox2.Focus();
@@ -639,8 +639,8 @@ namespace App
 			}
 			else
 			{
-				decimal value = Convert.ToDecimal(this.DetailBox13.Text);
-				bool flag = Convert.ToDecimal(this.DetailBox14.Text) >= value;
+				decimal.TryParse(this.DetailBox13.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out decimal value);
+				bool flag = !decimal.TryParse(this.DetailBox14.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out decimal maximum) || maximum >= value;
 
 				if (flag)
 				{

@@ -335,6 +335,7 @@ namespace App
             {
                 // If an exception occurs, print the error message
                 Console.WriteLine(StringTable.vl(2112637374) + lastError.Message);
+                throw;
             }
         }
 

@@ -28,7 +28,7 @@ namespace App
 				decimal value;
 				if (choiceB)
 				{
-					amount = Convert.ToDecimal(AmountBox2.Text);
+					decimal.TryParse(AmountBox2.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out amount);
 					bool missing = string.IsNullOrWhiteSpace(DetailBox12.Text) || DetailBox12.Text == StringTable.vl(2112656857) || DetailBox12.Text == StringTable.vl(2112657385);
 					if (missing)
 					{
@@ -90,7 +90,7 @@ namespace App
 						bool choiceC = isChecked.GetValueOrDefault();
 						if (choiceC)
 						{
-							decimal limit = Convert.ToDecimal(AmountBox2.Text);
+							decimal.TryParse(AmountBox2.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out decimal limit);
 							bool missing = string.IsNullOrWhiteSpace(DetailBox12.Text) || DetailBox12.Text == StringTable.vl(2112656857) || DetailBox12.Text == StringTable.vl(2112657385);
 							if (missing)
 							{
@@ -190,7 +190,7 @@ namespace App
 			bool choiceB = isChecked.GetValueOrDefault();
 			if (choiceB)
 			{
-				decimal amount = Convert.ToDecimal(AmountBox2.Text);
+				decimal.TryParse(AmountBox2.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out decimal amount);
 				bool missing = string.IsNullOrWhiteSpace(DetailBox12.Text) || DetailBox12.Text == StringTable.vl(2112656857) || DetailBox12.Text == StringTable.vl(2112657385);
 				if (missing)
 				{
@@ -244,7 +244,7 @@ namespace App
 			bool choiceC = isChecked.GetValueOrDefault();
 			if (choiceC)
 			{
-				decimal limit = Convert.ToDecimal(AmountBox2.Text);
+				decimal.TryParse(AmountBox2.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out decimal limit);
 				bool missing = string.IsNullOrWhiteSpace(DetailBox12.Text) || DetailBox12.Text == StringTable.vl(2112656857) || DetailBox12.Text == StringTable.vl(2112657385);
 				if (missing)
 				{
@@ -302,7 +302,7 @@ namespace App
 					bool choiceD = isChecked.GetValueOrDefault();
 					if (choiceD)
 					{
-						bool notAboveMinimum = Convert.ToInt32(DetailBox10.Text) <= Convert.ToInt32(DetailBox09.Text);
+						bool notAboveMinimum = !int.TryParse(DetailBox10.Text, out int minimum) || minimum <= Convert.ToInt32(DetailBox09.Text);
 						if (notAboveMinimum)
 						{
 							MessageBox.Show(StringTable.vl(2112663887));
@@ -357,7 +357,7 @@ namespace App
 			bool choiceD = isChecked.GetValueOrDefault();
 			if (choiceD)
 			{
-				bool notAboveMinimum = int.Parse(DetailBox10.Text) <= int.Parse(DetailBox09.Text);
+				bool notAboveMinimum = !int.TryParse(DetailBox10.Text, out int minimum) || minimum <= int.Parse(DetailBox09.Text);
 				if (notAboveMinimum)
 				{
 					MessageBox.Show(StringTable.vl(2112663887));

@@ -21,7 +21,7 @@ namespace App {
             } else {
                 decimal maximum;
                 if (decimal.TryParse(DetailBox16.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out maximum)) {
-                    decimal minimum = Convert.ToDecimal(DetailBox15.Text);
+                    decimal.TryParse(DetailBox15.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out decimal minimum);
                     if (maximum >= minimum || DetailBox16.Text == StringTable.vl(2112656857) || DetailBox16.Text == StringTable.vl(2112657385)) {
                         DetailBox16.Clear();
                         DetailBox16.Background = Brushes.Yellow;
@@ -84,7 +84,7 @@ namespace App {
                 } else {
                     decimal maximum;
                     if (decimal.TryParse(DetailBox14.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out maximum)) {
-                        decimal minimum = Convert.ToDecimal(DetailBox13.Text);
+                        decimal.TryParse(DetailBox13.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out decimal minimum);
                         if (maximum >= minimum || DetailBox14.Text == StringTable.vl(2112656857) || DetailBox14.Text == StringTable.vl(2112657385)) {
                             DetailBox14.Clear();
                             DetailBox14.Background = Brushes.Yellow;
@@ -114,7 +114,7 @@ namespace App {
                 } else {
                     decimal maximum;
                     if (decimal.TryParse(DetailBox16.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out maximum)) {
-                        decimal minimum = Convert.ToDecimal(DetailBox15.Text);
+                        decimal.TryParse(DetailBox15.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out decimal minimum);
                         if (maximum >= minimum || DetailBox16.Text == StringTable.vl(2112656857) || DetailBox16.Text == StringTable.vl(2112657385)) {
                             DetailBox16.Clear();
                             DetailBox16.Background = Brushes.Yellow;

@@ -463,6 +463,7 @@ namespace App
             catch (Exception ex)
             {
                 Console.WriteLine(StringTable.vl(2112665636) + ex.Message);
+                throw;
             }
         }
 
@@ -512,6 +513,7 @@ namespace App
                 catch (Exception ex)
                 {
                     Console.WriteLine(StringTable.vl(2112666487) + ex.Message);
+                    throw;
                 }
             }
         }
@@ -667,6 +669,7 @@ namespace App
             Storyboard sb = FindResource(StringTable.vl(2112644974)) as Storyboard;
             if (sb != null)
             {
+                sb.Completed -= HideOverlay;
                 sb.Completed += HideOverlay;
                 sb.Begin();
                 ConfigLinkLabelH.Visibility = Visibility.Hidden;

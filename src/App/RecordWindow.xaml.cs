@@ -480,6 +480,7 @@ namespace App
         private void LogoText_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             var storyboard = this.FindResource("storyboard_110113123126H4IDE") as Storyboard;
+            storyboard.Completed -= Storyboard_Completed;
             storyboard.Completed += Storyboard_Completed;
             storyboard.Begin();
         }

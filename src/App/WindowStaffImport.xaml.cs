@@ -64,13 +64,13 @@ namespace App
                     }
                     else if (text == StringTable.vl(2112639169))
                     {
+                        string tempPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + StringTable.vl(2112639181));
                         try
                         {
                             PrintButton.IsEnabled = false;
                             ListPanelCanvas.Visibility = System.Windows.Visibility.Hidden;
                             FormCanvas.Visibility = System.Windows.Visibility.Hidden;
                             MemoryStream stream = ExportWorkbook(selectedPath);
-                            string tempPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + StringTable.vl(2112639181));
                             using (FileStream fileStream = new FileStream(tempPath, FileMode.Create, FileAccess.Write))
                             {
                                 stream.CopyTo(fileStream);
@@ -81,16 +81,16 @@ namespace App
                             List<string> copiedPaths = copyResult.Item2;
                             await LoadItemsAsync(tempPath, copiedPaths);
                             LoadEntries();
-                            if (File.Exists(tempPath))
-                            {
-                                File.Delete(tempPath);
-                            }
                         }
                         finally
                         {
                             PrintButton.IsEnabled = true;
                             ListPanelCanvas.Visibility = System.Windows.Visibility.Visible;
                             FormCanvas.Visibility = System.Windows.Visibility.Visible;
+                            if (File.Exists(tempPath))
+                            {
+                                File.Delete(tempPath);
+                            }
                         }
                     }
                     else
