@@ -398,11 +398,6 @@ namespace App
             }
         }
 
-        private void EditNameBox_PreviewTextInput(object sender, TextCompositionEventArgs e)
-        {
-            e.Handled = Regex.IsMatch(e.Text, "[^0-9]+");
-        }
-
         private void EditQuantityBox_LostFocus(object sender, RoutedEventArgs e)
         {
             TitleCase(EditQuantityBox);
