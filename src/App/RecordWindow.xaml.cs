@@ -196,7 +196,7 @@ namespace App
             SearchBox.Focus();
             SaveEditButton.IsEnabled = false;
 
-            var storyboard = this.FindResource("storyboard_1101380122") as Storyboard;
+            var storyboard = this.FindResource("OpenOverlayStoryboard") as Storyboard;
             storyboard.Begin();
         }
 
@@ -255,13 +255,13 @@ namespace App
             {
                 if (System.Windows.MessageBox.Show("Modifying Data is Enabled." + Environment.NewLine + "Are you sure to Cancel?", AppSettings.AppFolderName + "Confirm Action", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
-                    var storyboard = this.FindResource("storyboard_11013CLOSE8") as Storyboard;
+                    var storyboard = this.FindResource("CloseOverlayStoryboard") as Storyboard;
                     storyboard.Begin();
                 }
             }
             else
             {
-                var storyboard = this.FindResource("storyboard_11013CLOSE8") as Storyboard;
+                var storyboard = this.FindResource("CloseOverlayStoryboard") as Storyboard;
                 storyboard.Begin();
             }
         }
@@ -474,7 +474,7 @@ namespace App
 
         private void LogoText_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            var storyboard = this.FindResource("storyboard_110113123126H4IDE") as Storyboard;
+            var storyboard = this.FindResource("HideHeaderStoryboard") as Storyboard;
             storyboard.Completed -= Storyboard_Completed;
             storyboard.Completed += Storyboard_Completed;
             storyboard.Begin();
@@ -482,13 +482,13 @@ namespace App
 
         private void Storyboard_Completed(object sender, EventArgs e)
         {
-            var storyboard = this.FindResource("storyboard_110113123126H4IDE1") as Storyboard;
+            var storyboard = this.FindResource("ShowHeaderStoryboard") as Storyboard;
             storyboard.Begin();
         }
 
         private void ExpandButton_Click(object sender, RoutedEventArgs e)
         {
-            var storyboard = this.FindResource("storyboard_11013CLOSE8") as Storyboard;
+            var storyboard = this.FindResource("CloseOverlayStoryboard") as Storyboard;
             storyboard.Begin();
         }
     }
