@@ -109,7 +109,7 @@ public static class AppSettings
     #region Estado
     public static int ItemCount = 0;
     public static int TotalCount = 0;
-    public static string CurrentUserName = StringTable.vl(2112625959);
+    public static string FoundItemCode = StringTable.vl(2112625959);
     public static string CurrentUserRole = string.Empty;
     public static string CurrentUserKey = string.Empty;
     public static int SelectedIndex = 0;

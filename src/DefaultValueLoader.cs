@@ -29,18 +29,18 @@ public sealed class DefaultValueLoader
         if (datos.Rows.Count == 0)
         {
             this.dbm.CloseConnection();
-            AppSettings.CurrentUserName = StringTable.vl(2112625959);
+            AppSettings.FoundItemCode = StringTable.vl(2112625959);
         }
         else if (DBNull.Value.Equals(datos.Rows[0][0]))
         {
             this.dbm.CloseConnection();
-            AppSettings.CurrentUserName = StringTable.vl(2112625959);
+            AppSettings.FoundItemCode = StringTable.vl(2112625959);
         }
         else
         {
             foreach (DataRow fila in datos.Rows)
             {
-                AppSettings.CurrentUserName = fila[0].ToString();
+                AppSettings.FoundItemCode = fila[0].ToString();
             }
 
             this.cmmd.ExecuteNonQuery();

@@ -200,9 +200,9 @@ public class PricingLabelTests : LocalData
         Assert.Equal(2, new AllRowsLoader().ResultTable.Rows.Count);
 
         new DefaultValueLoader("7891000");
-        Assert.Equal("7891000", AppSettings.CurrentUserName);
+        Assert.Equal("7891000", AppSettings.FoundItemCode);
         new DefaultValueLoader("5");
-        Assert.Equal("0", AppSettings.CurrentUserName);
+        Assert.Equal("0", AppSettings.FoundItemCode);
         AppSettings.RecordState = 0;
         Assert.Equal("Registro encontrado.", new ParameterizedRecordUpdater("7891000").StatusMessage);
         new ParameterizedRecordUpdater("5");

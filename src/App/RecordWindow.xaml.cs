@@ -18,7 +18,7 @@ namespace App
     /// </summary>
     public sealed partial class RecordWindow : Window
     {
-        private List<string> ComboBox_Data_01 = new List<string>();
+        private List<string> ItemCodeLines = new List<string>();
         private int EditModeEnabler = 0;
 
         /// <summary>
@@ -352,7 +352,7 @@ namespace App
                 }
 
                 System.Windows.MessageBox.Show("Pricing Label deleted.", AppSettings.AppFolderName + "Confirm Action", MessageBoxButton.OK, MessageBoxImage.Asterisk);
-                AppSettings.CurrentUserName = string.Empty;
+                AppSettings.FoundItemCode = string.Empty;
 
                 SearchButton.RaiseEvent(e);
             }
@@ -410,13 +410,13 @@ namespace App
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            ComboBox_Data_01.Clear();
+            ItemCodeLines.Clear();
             CodeBox.Focus();
 
             try
             {
                 string Path_ = Path.Combine(AppSettings.TempFolderName, "Pri01.dat");
-                ComboBox_Data_01 = MainWindow.EncryptedFileReader.ReadEncryptedLines(Path_, "ItemcodeDataBank_000001");
+                ItemCodeLines = MainWindow.EncryptedFileReader.ReadEncryptedLines(Path_, "ItemcodeDataBank_000001");
             }
             catch (Exception)
             {
@@ -430,11 +430,11 @@ namespace App
                 var pricing_add_search = new DefaultValueLoader(CodeBox.Text.Trim());
             }
 
-            if (CodeBox.Text != string.Empty && AppSettings.CurrentUserName == "0")
+            if (CodeBox.Text != string.Empty && AppSettings.FoundItemCode == "0")
             {
                 string Get_Value = string.Empty;
 
-                var procho = from o in ComboBox_Data_01
+                var procho = from o in ItemCodeLines
                              where o.Split('|')[0].Trim() == CodeBox.Text.Trim()
                              select o;
 
@@ -456,7 +456,7 @@ namespace App
                 }
             }
 
-            if (AppSettings.CurrentUserName.Trim() == CodeBox.Text.Trim())
+            if (AppSettings.FoundItemCode.Trim() == CodeBox.Text.Trim())
             {
                 System.Windows.MessageBox.Show("This itemcode used. , Please used other or add fresh item code." + Environment.NewLine + "This message can auto close after added.", AppSettings.AppFolderName + "Print Label", MessageBoxButton.OK, MessageBoxImage.Asterisk);
 
@@ -468,7 +468,7 @@ namespace App
                 CodeBox.Background = Brushes.Yellow;
                 CodeBox.Focus();
 
-                AppSettings.CurrentUserName = "0";
+                AppSettings.FoundItemCode = "0";
             }
         }
 
