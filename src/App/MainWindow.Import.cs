@@ -40,19 +40,17 @@ namespace App
                     }
                     UploadedNames.Add(FileName);
                     string extension = Path.GetExtension(selectedPath).ToLower();
-                    string text;
-                    if ((text = extension) == StringTable.vl(2112639181))
+                    if (extension == StringTable.vl(2112639181))
                     {
                         try
                         {
                             PrintButton.IsEnabled = false;
                             ListPanelCanvas.Visibility = System.Windows.Visibility.Hidden;
                             FormCanvas.Visibility = System.Windows.Visibility.Hidden;
-                            ValueTuple<List<ConfigValues>, List<string>> valueTuple = await ReadWorkbookAsync(selectedPath);
-                            ValueTuple<List<ConfigValues>, List<string>> loadResult = valueTuple;
+                            ValueTuple<List<ConfigValues>, List<string>> loadResult = await ReadWorkbookAsync(selectedPath);
                             List<ConfigValues> acceptedItems = loadResult.Item1;
-                            List<string> acceptedPaths = loadResult.Item2;
-                            await LoadItemsAsync(selectedPath, acceptedPaths);
+                            List<string> acceptedLines = loadResult.Item2;
+                            await LoadItemsAsync(selectedPath, acceptedLines);
                             LoadEntries();
                         }
                         finally
@@ -62,7 +60,7 @@ namespace App
                             FormCanvas.Visibility = System.Windows.Visibility.Visible;
                         }
                     }
-                    else if (text == StringTable.vl(2112639169))
+                    else if (extension == StringTable.vl(2112639169))
                     {
                         string tempPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + StringTable.vl(2112639181));
                         try
@@ -75,11 +73,10 @@ namespace App
                             {
                                 stream.CopyTo(fileStream);
                             }
-                            ValueTuple<List<ConfigValues>, List<string>> valueTuple2 = await ReadWorkbookAsync(tempPath);
-                            ValueTuple<List<ConfigValues>, List<string>> copyResult = valueTuple2;
+                            ValueTuple<List<ConfigValues>, List<string>> copyResult = await ReadWorkbookAsync(tempPath);
                             List<ConfigValues> copiedItems = copyResult.Item1;
-                            List<string> copiedPaths = copyResult.Item2;
-                            await LoadItemsAsync(tempPath, copiedPaths);
+                            List<string> copiedLines = copyResult.Item2;
+                            await LoadItemsAsync(tempPath, copiedLines);
                             LoadEntries();
                         }
                         finally
@@ -99,8 +96,7 @@ namespace App
             }
             catch (Exception ex)
             {
-                Exception exception = ex;
-                MessageBox.Show(StringTable.vl(2112639002) + exception.Message, StringTable.vl(2112639029), MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(StringTable.vl(2112639002) + ex.Message, StringTable.vl(2112639029), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
         }
     }

@@ -14,14 +14,14 @@ namespace App
 {
     public sealed partial class MainWindow : Window
     {
-        private async Task<List<ConfigValues>> LoadItemsAsync(string Category, List<string> Emails)
+        private async Task<List<ConfigValues>> LoadItemsAsync(string FilePath, List<string> Lines)
         {
             var accepted = new List<ConfigValues>();
             var pending = new List<ConfigValues>();
             var extracted = new List<ConfigValues>();
             try
             {
-                var (candidates, candidatePaths) = await ReadWorkbookAsync(Category);
+                var (candidates, candidateLines) = await ReadWorkbookAsync(FilePath);
                 if (candidates == null || candidates.Count == 0)
                 {
                     Console.WriteLine(StringTable.vl(2112639922));
@@ -62,7 +62,7 @@ namespace App
                 if (!CollectionUtil.HasItems(pending))
                 {
                     Console.WriteLine(StringTable.vl(2112639792));
-                    await LoadProductsAsync(Emails);
+                    await LoadProductsAsync(Lines);
                     ChangeLabel.Text = string.Empty;
                     return accepted;
                 }
@@ -73,7 +73,7 @@ namespace App
                 if (!CollectionUtil.HasItems(pending))
                 {
                     Console.WriteLine(StringTable.vl(2112639611));
-                    await LoadProductsAsync(Emails);
+                    await LoadProductsAsync(Lines);
                     return accepted;
                 }
 
@@ -86,7 +86,7 @@ namespace App
                 if (!CollectionUtil.HasItems(pending))
                 {
                     Console.WriteLine(StringTable.vl(2112639680));
-                    await LoadProductsAsync(Emails);
+                    await LoadProductsAsync(Lines);
                 }
             }
             catch (Exception Error)
