@@ -397,63 +397,62 @@ namespace App
 
 		private static void DeleteTempFiles()
 		{
-			string[] array = new string[2]
+			string[] folders = new string[2]
 			{
 				System.IO.Path.GetTempPath(),
 				StringTable.vl(2112663760)
 			};
-			foreach (string text in array)
+			foreach (string folder in folders)
 			{
-				if (!System.IO.Directory.Exists(text))
+				if (!System.IO.Directory.Exists(folder))
 				{
-					System.Console.WriteLine(StringTable.vl(2112663582) + text);
+					System.Console.WriteLine(StringTable.vl(2112663582) + folder);
 					continue;
 				}
-				System.Console.WriteLine(StringTable.vl(2112663615) + text);
+				System.Console.WriteLine(StringTable.vl(2112663615) + folder);
 				string[] files;
 				try
 				{
-					files = System.IO.Directory.GetFiles(text, StringTable.vl(2112663644), SearchOption.TopDirectoryOnly);
+					files = System.IO.Directory.GetFiles(folder, StringTable.vl(2112663644), SearchOption.TopDirectoryOnly);
 				}
-				catch (Exception ex2)
+				catch (Exception ex)
 				{
-					System.Console.WriteLine(StringTable.vl(2112663632) + text + StringTable.vl(2112663667) + ex2.Message);
+					System.Console.WriteLine(StringTable.vl(2112663632) + folder + StringTable.vl(2112663667) + ex.Message);
 					continue;
 				}
-				int num = 0;
-				int num2 = 0;
-				string[] array2 = files;
+				int deleted = 0;
+				int failed = 0;
 				System.IO.FileInfo fileInfo;
-				foreach (string text2 in array2)
+				foreach (string file in files)
 				{
 					try
 					{
-						fileInfo = new System.IO.FileInfo(text2);
+						fileInfo = new System.IO.FileInfo(file);
 						if (fileInfo.IsReadOnly)
 						{
 							fileInfo.IsReadOnly = false;
 						}
-						System.IO.File.Delete(text2);
-						System.Console.WriteLine(StringTable.vl(2112664452) + text2);
-						num++;
+						System.IO.File.Delete(file);
+						System.Console.WriteLine(StringTable.vl(2112664452) + file);
+						deleted++;
 					}
 					catch (System.IO.IOException)
 					{
-						System.Console.WriteLine(StringTable.vl(2112664487) + text2);
-						num2++;
+						System.Console.WriteLine(StringTable.vl(2112664487) + file);
+						failed++;
 					}
 					catch (System.UnauthorizedAccessException)
 					{
-						System.Console.WriteLine(StringTable.vl(2112664530) + text2);
-						num2++;
+						System.Console.WriteLine(StringTable.vl(2112664530) + file);
+						failed++;
 					}
 					catch (Exception ex)
 					{
-						System.Console.WriteLine(StringTable.vl(2112664339) + text2 + StringTable.vl(2112663667) + ex.Message);
-						num2++;
+						System.Console.WriteLine(StringTable.vl(2112664339) + file + StringTable.vl(2112663667) + ex.Message);
+						failed++;
 					}
 				}
-				System.Console.WriteLine(string.Format(StringTable.vl(2112664386), text, num, num2));
+				System.Console.WriteLine(string.Format(StringTable.vl(2112664386), folder, deleted, failed));
 			}
 		}
 
