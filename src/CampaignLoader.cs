@@ -5,38 +5,38 @@ internal sealed class CampaignLoader
 {
     public string Status;
     ConnectionManager bc = new ConnectionManager();
-    SqlCeCommand cm4 = new SqlCeCommand();
+    SqlCeCommand cm = new SqlCeCommand();
 
     public CampaignLoader()
     {
-        cm4.CommandText = StringTable.vl(2112625203);
+        cm.CommandText = StringTable.vl(2112625203);
 
         try
         {
-            cm4.Connection = bc.OpenConnection();
+            cm.Connection = bc.OpenConnection();
         }
         catch
         {
             Status = StringTable.vl(2112626619);
         }
 
-        var dt2 = new System.Data.DataTable();
-        var da = new System.Data.SqlServerCe.SqlCeDataAdapter(cm4);
-        da.Fill(dt2);
+        var dt = new System.Data.DataTable();
+        var da = new System.Data.SqlServerCe.SqlCeDataAdapter(cm);
+        da.Fill(dt);
 
-        if (dt2.Rows.Count == 0 || System.DBNull.Value.Equals(dt2.Rows[0][0]))
+        if (dt.Rows.Count == 0 || System.DBNull.Value.Equals(dt.Rows[0][0]))
         {
             bc.CloseConnection();
             AppSettings.ModuleName = string.Empty;
             return;
         }
 
-        foreach (System.Data.DataRow dr in dt2.Rows)
+        foreach (System.Data.DataRow dr in dt.Rows)
         {
             AppSettings.ModuleName = dr[0].ToString();
         }
 
-        cm4.ExecuteNonQuery();
+        cm.ExecuteNonQuery();
         bc.CloseConnection();
         Status = StringTable.vl(2112624721);
     }

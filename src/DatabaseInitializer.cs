@@ -8,13 +8,13 @@ public sealed class DatabaseInitializer
 
     public DatabaseInitializer() {
         try {
-            SqlCeConnection con2 = new SqlCeConnection();
-            con2.ConnectionString = AppSettings.ConnectionString;
-            con2.Open();
+            SqlCeConnection con = new SqlCeConnection();
+            con.ConnectionString = AppSettings.ConnectionString;
+            con.Open();
 
-            SqlCeCommand cmd = new SqlCeCommand(StringTable.vl(2112634558), con2);
+            SqlCeCommand cmd = new SqlCeCommand(StringTable.vl(2112634558), con);
             cmd.ExecuteNonQuery();
-            con2.Close();
+            con.Close();
         } catch {
             Error = StringTable.vl(2112634733);
         }

@@ -400,11 +400,11 @@ namespace App
 					}
 				}
 								
-				foreach (string text2 in toRead)		//toRead it's List<string> variable
+				foreach (string line in toRead)		//toRead it's List<string> variable
 				{
-					string[] array = text2.Split('|');
+					string[] fields = line.Split('|');
 
-					this.EntryList.Items.Add(array[2] + ";" + array[3] + ";" + array[4]);
+					this.EntryList.Items.Add(fields[2] + ";" + fields[3] + ";" + fields[4]);
 
 					if (this.EntryList.Items.Count == 1)
 					{
@@ -639,10 +639,10 @@ namespace App
 			}
 			else
 			{
-				decimal.TryParse(this.DetailBox13.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out decimal value);
-				bool flag = !decimal.TryParse(this.DetailBox14.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out decimal maximum) || maximum >= value;
+				decimal.TryParse(this.DetailBox13.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out decimal minimum);
+				bool rejected = !decimal.TryParse(this.DetailBox14.Text.Replace(StringTable.vl(2112657227), string.Empty).Trim(), out decimal maximum) || maximum >= minimum;
 
-				if (flag)
+				if (rejected)
 				{
 					MessageBox.Show(LocalizedResources.AppToast21, AppSettings.AppFolderName + LocalizedResources.AppToast37, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 					this.DetailBox14.Background = Brushes.Yellow;
