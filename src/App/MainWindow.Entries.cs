@@ -537,9 +537,7 @@ namespace App
 			else
 			{
 				this.CodeBox2.Background = Brushes.White;
-				string text = this.CodeBox2.Text;
-				string value = this.FormatTitle(text);
-				this.CodeBox2.Text = value;
+				this.CodeBox2.Text = this.FormatTitle(this.CodeBox2.Text);
 			}
 			
 		}
