@@ -82,13 +82,13 @@ namespace App
             }
             else
             {
-                var Dial = new RecordInserter2(
+                var inserter = new RecordInserter2(
                    CodeBox.Text,
                    PriceBox.Text.Replace(',', '.'),
                    DiscountBox.Text.Replace(',', '.'),
                    TaxBox.Text.Replace(',', '.'));
 
-                MessageBox.Show(Dial.StatusMessage, AppSettings.AppFolderName + "Print Label", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                MessageBox.Show(inserter.StatusMessage, AppSettings.AppFolderName + "Print Label", MessageBoxButton.OK, MessageBoxImage.Asterisk);
 
                 new FirstValueLoader();
 
@@ -284,13 +284,13 @@ namespace App
 
                 IdDataLoader sk = new IdDataLoader(ConValue);
 
-                var val_Sales = sk.ResultTable.Rows[0];
+                var label = sk.ResultTable.Rows[0];
 
-                SelectedCodeBox.Text = val_Sales["Itemcode"].ToString();
-                EditNameBox.Text = val_Sales["Itemdesc"].ToString();
-                EditQuantityBox.Text = val_Sales["Lineprice"].ToString();
-                EditRateBox.Text = val_Sales["Retailprice"].ToString();
-                EditTotalBox.Text = val_Sales["Actualprice"].ToString();
+                SelectedCodeBox.Text = label["Itemcode"].ToString();
+                EditNameBox.Text = label["Itemdesc"].ToString();
+                EditQuantityBox.Text = label["Lineprice"].ToString();
+                EditRateBox.Text = label["Retailprice"].ToString();
+                EditTotalBox.Text = label["Actualprice"].ToString();
 
 
                 DetailCanvas.Visibility = Visibility.Visible;
@@ -308,7 +308,7 @@ namespace App
         {
             if (e.Key == Key.Return)
             {
-                if (double.TryParse(SearchBox.Text, out var sams))
+                if (double.TryParse(SearchBox.Text, out _))
                 {
                     ButtonExtensions.SimulateClick(SearchButton);
                 }
@@ -338,7 +338,7 @@ namespace App
         {
             if (System.Windows.MessageBox.Show("Are your sure to delete this Pricing List?" + Environment.NewLine + "This action cannot be Undone.", AppSettings.AppFolderName + "Confirm Action", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
             {
-                var dregcv = new RecordWriter(SelectedCodeBox.Text);
+                new RecordWriter(SelectedCodeBox.Text);
                 EditNameBox.Text = string.Empty;
                 EditQuantityBox.Text = string.Empty;
                 EditRateBox.Text = string.Empty;
@@ -366,7 +366,7 @@ namespace App
             EditQuantityBox.IsReadOnly = true;
             EditRateBox.IsReadOnly = true;
             EditTotalBox.IsReadOnly = true;
-            var dadc = new ProductSaver(
+            new ProductSaver(
             SelectedCodeBox.Text,
             EditNameBox.Text,
             EditQuantityBox.Text.Replace(',', '.'),
@@ -427,26 +427,26 @@ namespace App
         {
             if (CodeBox.Text.Trim() != string.Empty)
             {
-                var pricing_add_search = new DefaultValueLoader(CodeBox.Text.Trim());
+                new DefaultValueLoader(CodeBox.Text.Trim());
             }
 
             if (CodeBox.Text != string.Empty && AppSettings.FoundItemCode == "0")
             {
                 string Get_Value = string.Empty;
 
-                var procho = from o in ItemCodeLines
+                var matches = from o in ItemCodeLines
                              where o.Split('|')[0].Trim() == CodeBox.Text.Trim()
                              select o;
 
-                Get_Value = procho.FirstOrDefault() ?? string.Empty;
+                Get_Value = matches.FirstOrDefault() ?? string.Empty;
 
                 if (Get_Value != string.Empty)
                 {
-                    string[] Val_Valuse = Get_Value.Split('|');
+                    string[] fields = Get_Value.Split('|');
 
-                    PriceBox.Text = Val_Valuse[1];
-                    DiscountBox.Text = Val_Valuse[2];
-                    TaxBox.Text = Val_Valuse[3];
+                    PriceBox.Text = fields[1];
+                    DiscountBox.Text = fields[2];
+                    TaxBox.Text = fields[3];
 
                     SaveButton.Focus();
                 }
