@@ -60,8 +60,8 @@ public sealed class ReportQuery
             using (SqlCeConnection conexao = cn.OpenConnection())
             using (SqlCeCommand cm = new SqlCeCommand(CampoSql, conexao))
             {
-                cm.Parameters.AddWithValue(StringTable.vl(2112661908), (object)(StringTable.vl(2112623840) +
-                            pCondicaoSQL + StringTable.vl(2112623840)));
+                cm.Parameters.AddWithValue(StringTable.vl(2112661908), StringTable.vl(2112623840) +
+                            pCondicaoSQL + StringTable.vl(2112623840));
 
                 using (SqlCeDataAdapter da = new SqlCeDataAdapter(cm))
                 {
